@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using BELNOLIO.Adk.Models;
+using BeltaVex.Extensions;
+using total3000_net_belnolio;
+using BELNOLIO.Adk;
+
+namespace BeltaVex.Helpers
+{
+    public class TermsOfDeliveryHelper<T>
+    {
+        public static List<T> GetAll(TermsOfDelivery model)
+        {
+            var list = new List<T>();
+            // Starts from the first record; the caller owns and disposes the model.
+            for (var o = model.AdkNavFirst(); o; o = model.AdkNavNext(true))
+            {
+                var c = (T)Activator.CreateInstance(typeof(T));
+                (c as ITermsOfDeliveryCacheModel).CreateFrom(model);
+                list.Add(c);
+            }
+            return list;
+        }
+
+
+        /// <summary>
+        /// Hämta lista med leveransvillkor med SQL
+        /// </summary>
+        /// <returns></returns>
+        public static List<T> GetBySQL()
+        {
+            // Only LEVVILLK and TEXT are selected; CreateFrom(DataRow) may read only these.
+            var query = "select LEVVILLK, TEXT from LEVVILLK ";
+            return GetBySQL(query);
+        }
+
+        /// <summary>
+        /// Hämta lista med leveransvillkor med SQL
+        /// </summary>
+        /// <param name="query"></param>
+        /// <returns></returns>
+        public static List<T> GetBySQL(string query)
+        {
+            var list = new List<T>();
+            using (var t = GetAllBySQLAsTable(query))
+            {
+                for (var i = 0; i < t.Rows.Count; i++)
+                {
+                    var dr = t.Rows[i];
+                    var c = (T)Activator.CreateInstance(typeof(T));
+                    (c as ITermsOfDeliveryCacheModel).CreateFrom(dr);
+                    list.Add(c);
+                }
+            }
+            return list;
+        }
+
+        public static DataTable GetAllBySQLAsTable(string query)
+        {
+            // Runs the caller's query text as is.
+            using (var helper = AdkUtils.GetSQLHelper(true))
+            {
+                using (var command = new OleDbCommand(query, helper.Connection))
+                {
+                    var t = new DataTable();
+                    using (var adapter = new OleDbDataAdapter(command))
+                    {
+                        adapter.Fill(t);
+                        return t;
+                    }
+                }
+            }
+        }
+    }
+}

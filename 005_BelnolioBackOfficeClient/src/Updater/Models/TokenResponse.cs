@@ -1,0 +1,7 @@
+namespace Belnolio.BackOffice.Client.Updater.Models
+{
+    public class TokenResponse
+    {
+        public string Token { get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Diagnostics;
+
+namespace BELNOLIO.Helpers
+{
+    public static class ShellHelper
+	{
+
+		/// <summary>
+		/// Executes a shell command synchronously.
+		/// </summary>
+		/// <param name="str">string command</param>	
+		public static void ShellExec(string str)
+		{
+			if (str == null)
+				throw new ArgumentNullException("String must not be null");
+
+			Process proc = new Process();
+            proc.StartInfo.FileName = str;
+			proc.StartInfo.UseShellExecute = true;
+			proc.Start();
+		}
+
+        public static void ExecuteDownloadedFile(string docname)
+        {
+            using (Process p = new Process())
+            {
+                p.StartInfo = new ProcessStartInfo();
+                p.StartInfo.WorkingDirectory = "/Temp";
+                p.StartInfo.FileName = docname;
+                p.StartInfo.UseShellExecute = true;
+                p.Start();
+                p.WaitForExit(1);
+            }
+        }
+	}
+}

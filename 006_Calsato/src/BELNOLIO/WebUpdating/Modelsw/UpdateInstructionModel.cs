@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace BELNOLIO.WebUpdating.Modelsw
+{
+    public class UpdateInstructionModel
+    {
+        public List<string> NeverOverwrites
+        {
+            get { return neverOverWrites; }
+            set { neverOverWrites = value; }
+        }
+
+        List<string> neverOverWrites = new List<string>();
+        public List<string> alwaysbackup = new List<string>();
+
+        public List<string> AlwaysBackup
+        {
+            get { return alwaysbackup; }
+            set { alwaysbackup = value; }
+        }
+    }
+}
