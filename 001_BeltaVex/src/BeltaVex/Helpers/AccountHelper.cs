@@ -1,11 +1,10 @@
 using AdkNet4Wrapper;
-using AdkNet4Wrapper.Api;
+using static AdkNet4Wrapper.Api;
 using BELNOLIO.Adk.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using total3000_net_belnolio;
 using BELNOLIO.Adk;
 
 namespace BeltaVex.Helpers

@@ -1,9 +1,8 @@
-using AdkNet4Wrapper.Api;
+using static AdkNet4Wrapper.Api;
 using BELNOLIO.Adk.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using total3000_net_belnolio;
 
 namespace BeltaVex.Helpers
 {

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using AdkNet4Wrapper;
-using AdkNet4Wrapper.Api;
-using total3000_net_belnolio;
+using static AdkNet4Wrapper.Api;
 using BELNOLIO.Adk;
 
 namespace BeltaVex.Helpers

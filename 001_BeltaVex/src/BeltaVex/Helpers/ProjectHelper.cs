@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using total3000_net_belnolio;
 using BELNOLIO.Adk;
 
 namespace BeltaVex.Helpers

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using BELNOLIO.Adk.Models;
 using BeltaVex.Extensions;
-using total3000_net_belnolio;
 using BELNOLIO.Adk;
 
 namespace BeltaVex.Helpers

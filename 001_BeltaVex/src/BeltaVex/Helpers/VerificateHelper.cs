@@ -1,11 +1,10 @@
 using AdkNet4Wrapper;
-using AdkNet4Wrapper.Api;
+using static AdkNet4Wrapper.Api;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
 using System.Reflection;
-using total3000_net_belnolio;
 using log4net;
 using BeltaVex.Extensions;
 using System.Data;

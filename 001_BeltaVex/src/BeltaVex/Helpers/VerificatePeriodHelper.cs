@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Data.OleDb;
 using BeltaVex.Extensions;
-using total3000_net_belnolio;
 using BELNOLIO.Adk;
 
 namespace BeltaVex.Helpers

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 
-namespace BELNOLIO.ADK.Attributes
+namespace BELNOLIO.Adk.Attributes
 {
 	/// <summary>
 	/// Marks a field as mappable, optionally taking category, title and description from another type's property

@@ -1,7 +1,6 @@
 using System;
 using BELNOLIO.Adk.Attributes;
-using AdkNet4Wrapper.Api;
-using BELNOLIO.Adk.Interfaces;
+using static AdkNet4Wrapper.Api;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel;
 
