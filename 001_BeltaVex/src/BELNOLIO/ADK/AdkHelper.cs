@@ -1626,7 +1626,7 @@ namespace BELNOLIO.Adk
         public AdkHelper CreateRows(int n, System.Type tp)
         {
             AdkTables tbl = this.adktable;
-            AdkTables childTable = (AdkTables)Activator.CreateInstance(tp, tbl);
+            AdkTables childTable = GetChildTableFor(tbl);
 
             AdkHelper rowshelper = (AdkHelper)Activator.CreateInstance(tp, childTable);
 
@@ -1745,7 +1745,7 @@ namespace BELNOLIO.Adk
             return childTable;
         }
 
-        private static int GetAdkDBFor(AdkTables table)
+        protected static int GetAdkDBFor(AdkTables table)
         {
             switch (table)
             {

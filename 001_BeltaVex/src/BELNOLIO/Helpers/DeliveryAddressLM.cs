@@ -50,7 +50,7 @@ namespace BELNOLIO.Helpers
 			Zipcode = (model["levpostnr"] == DBNull.Value ? "" : model["levpostnr"]).ToString().TrimEnd();
 			City = (model["levort"] == DBNull.Value ? "" : model["levort"]).ToString().TrimEnd();
 			Code_of_country = (model["levlandkod"] == DBNull.Value ? "" : model["levlandkod"]).ToString().TrimEnd();
-			Country = (model["leveanloc"] == DBNull.Value ? "" : model["leveanloc"]).ToString().TrimEnd();
+			Country = (model["levland"] == DBNull.Value ? "" : model["levland"]).ToString().TrimEnd();
 			Telephone1 = (model["levtel"] == DBNull.Value ? "" : model["levtel"]).ToString().TrimEnd();
 			Telephone2 = (model["levtel2"] == DBNull.Value ? "" : model["levtel2"]).ToString().TrimEnd();
 			Telephone3 = (model["levtel3"] == DBNull.Value ? "" : model["levtel3"]).ToString().TrimEnd();

@@ -16,7 +16,7 @@ namespace BeltaVex.Helpers
     {        
         public static void AddLanguageBySQL(string code, bool iso, string name)
         {
-            using (ODBCHelper helper = AdkUtils.GetCommonFilesSQLHelper())
+            using (ODBCHelper helper = AdkUtils.GetCommonFilesSQLHelper(true))
             {
                 // Positional OLE DB parameters: the order they are added in must match the three
                 // question marks.

@@ -17,33 +17,33 @@ namespace BELNOLIO.Adk.Models
             AdkSortOrder = ADK_SORT_ORDER.SORT_ORDER_SPRAAK_ARTNR;
         }
 
-        [AdminDBTableName("SPRAAKKOD")]
+        [AdminDBName("SPRAAKKOD")]
         public string Code
         {
             get { return AsString((int)eArticleNames.eArticlecode); }
             set { SetAsString((int)eArticleNames.eArticlecode, value); }
         }
-        [AdminDBTableName("ARTNR")]
+        [AdminDBName("ARTNR")]
         public string Artnr
         {
             get { return AsString((int)eArticleNames.eArticleNo); }
             set { SetAsString((int)eArticleNames.eArticleNo, value); }
         }
 
-        [AdminDBTableName("BENAEMN")]
+        [AdminDBName("BENAEMN")]
         public string Name
         {
             get { return AsString((int)eArticleNames.eName); }
             set { SetAsString((int)eArticleNames.eName, value); }
         }
-        [AdminDBTableName("BENAEMN_X")]
+        [AdminDBName("BENAEMN_X")]
         public string Name2
         {
             get { return AsString((int)eArticleNames.eExtraName); }
             set { SetAsString((int)eArticleNames.eExtraName, value); }
         }
 
-        [AdminDBTableName("TIMESTAMP")]
+        [AdminDBName("TIMESTAMP")]
         public DateTime Timestamp
         {
             get { return AsDateTime((int)eArticleNames.eTimestamp); }

@@ -25,7 +25,7 @@ namespace BELNOLIO.Adk.Models
         {
             int newNrows = Nrows + i;
 
-            int newDataRowPtr = AdkCreateDataRow((int)AdkTables.KolliRows, newNrows);
+            int newDataRowPtr = AdkCreateDataRow(GetAdkDBFor(AdkTables.KolliRows), newNrows);
 
             // Nrows is updated before the pointer is stored, so the header's row count matches the
             // block it points to. For example, with 3 rows and i=2, a 5-row block is created and
