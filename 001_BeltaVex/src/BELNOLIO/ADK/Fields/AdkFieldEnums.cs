@@ -26,12 +26,12 @@ namespace BELNOLIO.Adk
     }
 
     /// <summary>
-    /// Article parcel rows: the parcel (package article) code first, then the article in it.
+    /// Article parcel rows, keyed by the article and then the parcel code.
     /// </summary>
     public enum eArticleParcel
     {
-        ParcelCode = 0,
-        ArticleNo = 1,
+        ArticleNo = 0,
+        ParcelCode = 1,
         Description = 2,
         Description2 = 3,
         Quantity = 4,

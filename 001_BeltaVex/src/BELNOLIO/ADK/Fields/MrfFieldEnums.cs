@@ -17,17 +17,18 @@ namespace BELNOLIO.MRF.Adk
     }
 
     /// <summary>
-    /// Rows of a customer discount agreement (kundrbt2), keyed by the agreement code.
+    /// Rows of a customer discount agreement (kundrbt2). Field 0 is the row's own number; the
+    /// agreement code, field 1, is the key of sort order RABATTKUND_ASC.
     /// </summary>
     public enum eCustomerDiscountRow
     {
-        Code = 0,
-        ArticleGroupDiscount = 1,
-        ArticleGroup = 2,
-        ArticleNumber = 3,
-        PriceList = 4,
-        Rowdiscount = 5,
-        Timestamp = 6,
+        Code = 1,
+        ArticleGroupDiscount = 2,
+        ArticleGroup = 3,
+        ArticleNumber = 4,
+        PriceList = 5,
+        Rowdiscount = 6,
+        Timestamp = 7,
     }
 
     /// <summary>

@@ -3,8 +3,7 @@ using System.ComponentModel;
 namespace BELNOLIO.Adk.Models
 {
     /// <summary>
-    /// Accounts per booking year: field 0 is the booking year id (AccountHelper.GetActiveForYear
-    /// sets it before reading), field 1 the account code.
+    /// Accounts of the booking year, keyed by the account code.
     /// </summary>
     public class Account : AdkModel
     {
@@ -14,30 +13,30 @@ namespace BELNOLIO.Adk.Models
 
         [Description("Konto")]
         public string AccountCode
+        { // 0
+            get { return AsString(0); }
+            set { SetAsString(0, value); }
+        }
+
+        [Description("Kontonamn")]
+        public string AccountName
         { // 1
             get { return AsString(1); }
             set { SetAsString(1, value); }
         }
 
-        [Description("Kontonamn")]
-        public string AccountName
-        { // 2
-            get { return AsString(2); }
-            set { SetAsString(2, value); }
-        }
-
         [Description("Aktivt")]
         public bool Active
-        { // 3
-            get { return AsBoolean(3); }
-            set { SetAsBoolean(3, value); }
+        { // 2
+            get { return AsBoolean(2); }
+            set { SetAsBoolean(2, value); }
         }
 
         [Description("Ingående balans")]
         public double Balance
-        { // 4
-            get { return AsDouble(4); }
-            set { SetAsDouble(4, value); }
+        { // 3
+            get { return AsDouble(3); }
+            set { SetAsDouble(3, value); }
         }
     }
 }

@@ -4,7 +4,8 @@ using System.ComponentModel;
 namespace BELNOLIO.Adk.Models
 {
     /// <summary>
-    /// Purchase prices per supplier and article, keyed by the supplier number.
+    /// Purchase prices per article and supplier. Sort order LEVERANTOR_ASC keys on field 1,
+    /// the supplier number.
     /// </summary>
     [AdminDBTableName("INKPRIS")]
     public class PurchasePrice : AdkModel
@@ -13,17 +14,17 @@ namespace BELNOLIO.Adk.Models
         {
         }
 
-        [Description("Leverantörsnummer")]
-        [AdminDBName("LEVNR")]
-        public string Supplier_number
+        [Description("Artikelnummer")]
+        [AdminDBName("ARTNR")]
+        public string Article_number
         { // 0
             get { return AsString(0); }
             set { SetAsString(0, value); }
         }
 
-        [Description("Artikelnummer")]
-        [AdminDBName("ARTNR")]
-        public string Article_number
+        [Description("Leverantörsnummer")]
+        [AdminDBName("LEVNR")]
+        public string Supplier_number
         { // 1
             get { return AsString(1); }
             set { SetAsString(1, value); }
