@@ -17,6 +17,8 @@
 //             T(ime); a lower-case type letter marks a read-only field. Fields not listed answer
 //             208 (inactive field).
 //   ts      = the table's timestamp field (set to now on add/update).
+//   key     = primary key fields, e.g. "0 1" (default: the sort order's key field); AdkUpdate and
+//             AdkDelete on a struct not placed on a record act on the record with that key.
 //   rows    = "rowdb:pointerfield:countfield" for tables with rows; the rows' own table is
 //             declared as <table db="rowdb" fields=...> and each record keeps its rows as <row>.
 //   values  = attributes f<number>: text; doubles in invariant culture; booleans 1/0;
@@ -106,7 +108,7 @@ namespace AdkNet4Wrapper
         class Table
         {
             public int Db; public XElement El; public Dictionary<int, Field> Fields = new Dictionary<int, Field>();
-            public int Ts = -1, RowDb = -1, RowPtr = -1, RowCount = -1;
+            public int Ts = -1, RowDb = -1, RowPtr = -1, RowCount = -1; public int[] Key;
         }
 
         class Data
@@ -156,6 +158,7 @@ namespace AdkNet4Wrapper
             foreach (var t in d.Root.Elements("table"))
             {
                 var tb = new Table { Db = (int)t.Attribute("db"), El = t, Ts = (int?)t.Attribute("ts") ?? -1 };
+                tb.Key = ((string)t.Attribute("key"))?.Split(' ').Select(int.Parse).ToArray();
                 foreach (var spec in ((string)t.Attribute("fields") ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     var p = spec.Split(':');
@@ -578,12 +581,12 @@ namespace AdkNet4Wrapper
 
         // ---- changes ----
 
-        static void Write(Data d, XElement r)
+        static void Write(Data d, XElement r, bool onlySet = false)
         {
             var t = d.Table;
-            if (t.Ts >= 0) d.Values[t.Ts] = DateTime.Now.ToString(TimeFormat, Inv);
+            if (t.Ts >= 0) { d.Values[t.Ts] = DateTime.Now.ToString(TimeFormat, Inv); d.Set.Add(t.Ts); }
             foreach (var f in t.Fields.Keys)
-                if (f != t.RowPtr) r.SetAttributeValue("f" + f, f == t.RowCount ? null : d.Values[f]);
+                if (f != t.RowPtr && (!onlySet || d.Set.Contains(f))) r.SetAttributeValue("f" + f, f == t.RowCount ? null : d.Values[f]);
             if (d.Rows != null)
             {
                 r.Elements("row").Remove();
@@ -604,11 +607,22 @@ namespace AdkNet4Wrapper
             return Ok;
         }
 
+        // The record the struct is placed on, else the one with the struct's key.
+        static XElement Target(Data d)
+        {
+            if (d.Current != null && d.Current.Parent != null) return d.Current;
+            var t = d.Table;
+            var key = t.Key ?? new[] { SortField(d) };
+            return t.El.Elements("r").FirstOrDefault(r => key.All(k => t.Fields.ContainsKey(k) && Matches(t, Val(t, r, k), d.Values[k], k)));
+        }
+
         public static ADKERROR AdkUpdate(int data)
         {
             if (!datas.TryGetValue(data, out var d)) return E(2);
-            if (d.Current == null || d.Current.Parent == null) return E(7, d.Table.Db);
-            Write(d, d.Current);
+            bool placed = d.Current != null && d.Current.Parent != null;
+            d.Current = Target(d);
+            if (d.Current == null) return E(7, d.Table.Db);
+            Write(d, d.Current, !placed);
             d.Set.Clear();
             return Ok;
         }
@@ -616,7 +630,8 @@ namespace AdkNet4Wrapper
         public static ADKERROR AdkDelete(int data)
         {
             if (!datas.TryGetValue(data, out var d)) return E(2);
-            if (d.Current == null || d.Current.Parent == null) return E(7, d.Table.Db);
+            d.Current = Target(d);
+            if (d.Current == null) return E(7, d.Table.Db);
             d.Current.Remove();
             Save();
             Clear(d);
