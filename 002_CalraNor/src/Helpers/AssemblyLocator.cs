@@ -1,4 +1,4 @@
-using CalraNor.Logging;
+using BELNOLIO.Logging;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using CalraNor.Models;
+using BELNOLIO.Application;
 
 namespace CalraNor.Helpers
 {

@@ -36,7 +36,7 @@ namespace CalraNor.Helpers
                         }
                         catch (Exception ex)
                         {
-                            Logging.LogController.Log.Error("Failed to remove file " + oldFile.FullName, ex);
+                            BELNOLIO.Logging.LogController.Log.Error("Failed to remove file " + oldFile.FullName, ex);
                         }
                     });
                 }

@@ -1,4 +1,4 @@
-using CalraNor.Logging;
+using BELNOLIO.Logging;
 using System;
 using System.IO;
 using System.IO.Compression;

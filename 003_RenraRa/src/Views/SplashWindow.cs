@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CalraNor.Logging;
+using BELNOLIO.Logging;
 
 namespace RenraRa.Views;
 

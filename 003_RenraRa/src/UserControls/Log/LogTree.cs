@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using CalraNor.Logging;
-using CalraNor.Logging.EventLog;
+using BELNOLIO.Logging;
+using BELNOLIO.Logging.EventLog;
 
 namespace RenraRa.UserControls.Log {
     public partial class LogTree : UserControl {
@@ -229,7 +229,7 @@ namespace RenraRa.UserControls.Log {
                 }
             }
             if (node.Nodes.Count == 0) {
-                if (node.StateImageIndex != (int)StateImages.Error)
+                if (node.ImageIndex != (int)StateImages.Error)
                     node.Remove();
             }
             return true;

@@ -1,4 +1,4 @@
-using CalraNor.Logging;
+using BELNOLIO.Logging;
 using System;
 using System.IO;
 using System.Reflection;
@@ -133,7 +133,7 @@ namespace RenraRa.UserControls.SFTP
                             RemoteFileInfo fileInfo = remoteDirectoryInfos2.Files[irf];
                             if (!fileInfo.IsDirectory)
                             {
-                                string filenameToFetch = fileInfo.Name;
+                                string filenameToFetch = fileInfo.FullName;
                                 if (filemask != null)
                                 {
                                     // The pattern is not anchored, so any substring match counts.

@@ -8,6 +8,7 @@ using System.Reflection;
 
 namespace BELNOLIO.Logging
 {
+    using Application = System.Windows.Forms.Application;
     /// <summary>
     /// Central hub that raises UI events and writes the same text to log4net. Every Raise method
     /// checks its event for null, fires it, then pumps the message loop so a form on the UI thread
@@ -111,12 +112,11 @@ namespace BELNOLIO.Logging
             }
         }
         /// <summary>
-        /// Raises a category close with the admin text and opens nothing, so the tree steps up one
-        /// level.
+        /// Opens a category with the admin text; CloseAdmin steps back up.
         /// </summary>
         public void OpenAdmin()
         {
-            CategoryClose(MessageAdminOpen);
+            CategoryOpen(MessageAdminOpen);
         }
         public void CloseAdmin()
         {

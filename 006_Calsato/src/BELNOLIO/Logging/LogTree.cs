@@ -262,7 +262,7 @@ namespace BELNOLIO.Logging
 
             // Runs after the children were handled, so a parent left with no children is removed
             // in the same pass.
-            if (node.Nodes.Count == 0 && node.StateImageIndex != (int)StateImages.Error)
+            if (node.Nodes.Count == 0 && node.ImageIndex != (int)StateImages.Error)
             {
                 node.Remove();
             }

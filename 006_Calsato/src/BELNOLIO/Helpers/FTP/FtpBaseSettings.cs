@@ -49,7 +49,7 @@ namespace BELNOLIO.Helpers.FTP
                 // on empty input.
                 if (String.Empty != value)
                 {
-                    this.passwordencrypted = Utils.Encryption.EncryptString(value);
+                    this.passwordencrypted = CalraNor.Utils.Encryption.EncryptString(value);
                 }
                 else
                 {
@@ -77,7 +77,7 @@ namespace BELNOLIO.Helpers.FTP
                     if (value != String.Empty)
                     
 
-                        this.passwordplain = Utils.Encryption.DecryptString(value);
+                        this.passwordplain = CalraNor.Utils.Encryption.DecryptString(value);
                     
                 }
                 catch
