@@ -1,0 +1,195 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Threading;
+using BELNOLIO.Logging;
+using RenraRa.UserControls.SFTP;
+using Xunit;
+
+namespace Calsato.Tests.Part002_003
+{
+    /// <summary>
+    /// A Debian openssh-server on 127.0.0.1 (free port, temp host key and config) with a throwaway
+    /// local user logging in by password; the user's home is a temp folder holding "in/".
+    /// </summary>
+    public sealed class SshdFixture : IDisposable
+    {
+        public const string User = "calsatotest";
+        public const string Password = "Calsato-Test-1";
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "calsato-sshd-" + Guid.NewGuid().ToString("N"));
+        public readonly string Home;
+        public readonly int Port;
+        public readonly string Fingerprint;
+        readonly Process sshd;
+
+        public SshdFixture()
+        {
+            Home = Path.Combine(Dir, "home");
+            Directory.CreateDirectory(Path.Combine(Home, "in"));
+            Directory.CreateDirectory("/run/sshd");
+            if (Run("id", User) != 0)
+                Run("useradd", $"-M -d {Home} -s /bin/sh {User}");
+            else
+                Run("usermod", $"-d {Home} {User}");
+            Run("sh", $"-c \"echo '{User}:{Password}' | chpasswd\"");
+            Run("chown", $"-R {User} {Home}");
+
+            string key = Path.Combine(Dir, "host_ed25519");
+            Run("ssh-keygen", $"-q -t ed25519 -N \"\" -f {key}");
+            byte[] blob = Convert.FromBase64String(File.ReadAllText(key + ".pub").Split(' ')[1]);
+            using (var sha = SHA256.Create())
+                Fingerprint = "ssh-ed25519 255 " + Convert.ToBase64String(sha.ComputeHash(blob)).TrimEnd('=');
+
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            Port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string config = Path.Combine(Dir, "sshd_config");
+            File.WriteAllText(config, string.Join("\n",
+                $"Port {Port}", "ListenAddress 127.0.0.1", $"HostKey {key}", $"PidFile {Dir}/sshd.pid",
+                "UsePAM no", "PasswordAuthentication yes", "KbdInteractiveAuthentication no", "PubkeyAuthentication no",
+                "StrictModes no", $"AllowUsers {User}", "Subsystem sftp internal-sftp", "LogLevel ERROR") + "\n");
+            sshd = Process.Start(new ProcessStartInfo("/usr/sbin/sshd", $"-D -e -f {config}") { UseShellExecute = false });
+            for (int i = 0; i < 50; i++)
+            {
+                try
+                {
+                    using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, Port); return; }
+                }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            throw new Exception("sshd did not start");
+        }
+
+        public FtpConfig Config(string password = Password) => new FtpConfig
+        {
+            Protocol = WinSCP.Protocol.Sftp,
+            Hostname = "127.0.0.1",
+            Port = Port,
+            Username = User,
+            Password = password,
+            ServerFingerPrint = Fingerprint,
+            Folder = Home + "/in",
+        };
+
+        public string NewLocalFolder()
+        {
+            string dir = Path.Combine(Dir, "local-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        public void PutRemote(params string[] names)
+        {
+            foreach (var name in names)
+                File.WriteAllText(Path.Combine(Home, "in", name), "content of " + name);
+            Run("chown", $"-R {User} {Home}");
+        }
+
+        static int Run(string file, string args)
+        {
+            using (var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                p.StandardOutput.ReadToEnd();
+                p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        }
+
+        public void Dispose()
+        {
+            try { sshd.Kill(); sshd.WaitForExit(5000); } catch { }
+            Run("userdel", User);
+            try { Directory.Delete(Dir, true); } catch { }
+        }
+    }
+
+    [Collection("LogController")]
+    public class SftpTests : IClassFixture<SshdFixture>
+    {
+        readonly SshdFixture sshd;
+        public SftpTests(SshdFixture sshd) { this.sshd = sshd; }
+
+        static string[] Names(string dir) => Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+
+        [Fact]
+        public void GetFiles_WildcardMode_FetchesMatchingFilesAndRemovesThem()
+        {
+            sshd.PutRemote("w1.xml", "w2.xml", "w3.txt");
+            string local = sshd.NewLocalFolder();
+            var config = sshd.Config();
+            config.FileMask = "w*.xml";
+            config.RemoveFiles = true;
+
+            new SFTPHelper { Settings = config, LocalStorageFolder = local }.GetFiles();
+
+            Assert.Equal(new[] { "w1.xml", "w2.xml" }, Names(local));
+            Assert.Equal("content of w1.xml", File.ReadAllText(Path.Combine(local, "w1.xml")));
+            Assert.False(File.Exists(Path.Combine(sshd.Home, "in", "w1.xml")));
+            Assert.True(File.Exists(Path.Combine(sshd.Home, "in", "w3.txt")));
+        }
+
+        [Fact]
+        public void GetFiles_ListMode_FetchesRegexMatchesFromTheFolderAndKeepsThem()
+        {
+            sshd.PutRemote("l1.xml", "l2.xml.bak", "l3.txt");
+            string local = sshd.NewLocalFolder();
+            var config = sshd.Config();
+            config.UseList = true;
+            config.FileMask = @"^l\d\.xml";
+            config.LocalDestFolder = local;
+
+            new SFTPHelper { Settings = config, LocalStorageFolder = local }.GetFiles();
+
+            Assert.Equal(new[] { "l1.xml", "l2.xml.bak" }, Names(local));
+            Assert.True(File.Exists(Path.Combine(sshd.Home, "in", "l1.xml")));
+        }
+
+        [Fact]
+        public void SendFile_UploadsIntoTheFolderUnderItsOwnName()
+        {
+            string local = Path.Combine(sshd.NewLocalFolder(), "svar.xml");
+            File.WriteAllText(local, "<svar/>");
+
+            new SFTPHelper { Settings = sshd.Config() }.SendFile(local);
+
+            Assert.Equal("<svar/>", File.ReadAllText(Path.Combine(sshd.Home, "in", "svar.xml")));
+            Assert.True(File.Exists(local));
+        }
+
+        [Fact]
+        public void Test_ReportsSuccessAndLogsAndThrowsOnWrongPasswordOrHostKey()
+        {
+            var messages = new System.Collections.Generic.List<string>();
+            var errors = new System.Collections.Generic.List<string>();
+            EventHandler<BELNOLIO.Logging.EventLog.NewMessageEventArgs> onMessage = (s, e) => messages.Add(e.Message);
+            EventHandler<BELNOLIO.Logging.EventLog.ItemErrorEventArgs> onError = (s, e) => errors.Add(e.ErrorMessage);
+            LogController.Instance.OnNewMessage += onMessage;
+            LogController.Instance.OnItemError += onError;
+            try
+            {
+                new SFTPHelper { Settings = sshd.Config() }.Test();
+                Assert.Contains("Anslutningen lyckades", messages);
+
+                var ex = Assert.Throws<Exception>(() => new SFTPHelper { Settings = sshd.Config("wrong") }.Test());
+                Assert.Equal("Misslyckades att ansluta", ex.Message);
+                Assert.Contains("Ett fel uppstod: Misslyckades att ansluta", errors);
+
+                var otherKey = sshd.Config();
+                otherKey.ServerFingerPrint = "ssh-ed25519 255 AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA";
+                ex = Assert.Throws<Exception>(() => new SFTPHelper { Settings = otherKey }.Test());
+                Assert.Contains("does not match", ex.InnerException.InnerException.Message);
+            }
+            finally
+            {
+                LogController.Instance.OnNewMessage -= onMessage;
+                LogController.Instance.OnItemError -= onError;
+            }
+        }
+    }
+}
