@@ -52,7 +52,8 @@ namespace Belnolio.BackOffice.Client.Updater.Helpers
         private void SaveInstructions()
         {
             var filename = GetNameFor(InternalFiles.Instructions);
-            var fn = Path.Combine(this.WorkFolder, filename);
+            var fn = Path.Combine(Path.Combine(this.WorkFolder, "{tmp}"), filename);
+            Directory.CreateDirectory(Path.GetDirectoryName(fn));
             var x = new XmlSerializer(typeof(UpdateInstructionModel[]));
             TextWriter wr = new StreamWriter(fn);
             try
@@ -79,8 +80,8 @@ namespace Belnolio.BackOffice.Client.Updater.Helpers
                 {
                     this.Instructions = new UpdateInstructionModel();
                     // ReSharper disable StringLiteralTypo
-                    this.Instructions.NeverOverwrites.Add("{app}\texter.cds");
-                    this.Instructions.NeverOverwrites.Add("{app}\texter.cds");
+                    this.Instructions.NeverOverwrites.Add(@"{app}\texter.cds");
+                    this.Instructions.NeverOverwrites.Add(@"{app}\texter.cds");
                     // ReSharper restore StringLiteralTypo
                     SaveInstructions();
                     return;

@@ -48,7 +48,8 @@ namespace BELNOLIO.WebUpdating
         void SaveInstructions()
         {
             string instructionFilename = GetNameFor(InternalFiles.Instructions);
-            string localpath = Path.Combine(WorkFolder, instructionFilename);
+            string localpath = Path.Combine(Path.Combine(WorkFolder, "{tmp}"), instructionFilename);
+            Directory.CreateDirectory(Path.GetDirectoryName(localpath));
             XmlSerializer serializer = new XmlSerializer(typeof(UpdateInstructionModel[]));
             TextWriter textWriter = new StreamWriter(localpath);
             try
