@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.XPath;
 using BELNOLIO.Adk;
 using BELNOLIO.Helpers.ODBC;
-using BELNOLIO.Interfaces;
 using BELNOLIO.Logging;
 using Calsato.Helpers;
 using Calsato.Models;

@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using BELNOLIO.Common.DocumentCache;
-using BELNOLIO.Common.DocumentCache.Filters;
-using BELNOLIO.Common;
 
 using BELNOLIO.Logging;
-using BeltaVex.Logik;
-using BeltaVex.Logik.AbstractProxy;
-using BeltaVex.Logik.Models;
-using BeltaVex.Logik.Proxies.SOAP;
-using BeltaVex.Objects;
-using BeltaVex.Objects.Service.Filter;
-using Calsato.Handling;
 using System.Windows.Forms;
 using RenraRa;
 using System.Data;
-using BeltaVex.Misc;
 using BeltaVex;
 using Calsato.Controllers;
-using BELNOLIO.Common.Dokumentgalleri;
 
 namespace Calsato.Controllers
 {

@@ -10,7 +10,6 @@ using Calsato.Models;
 using RenraRa.UserControls.SFTP;
 using BELNOLIO.Adk;
 using log4net;
-using Belnolio.BackOffice.Shared.Extensions;
 using BELNOLIO.Logging;
 using BELNOLIO.Adk.Models;
 using CalraNor;

@@ -65,7 +65,7 @@ namespace Calsato.Models
 						// This reads the fee from the current profile again when saving. If the
 						// profile fee changed since Finish, reminder_fee can differ from the fee
 						// included in amount_calculated_remaining.
-						invoice.DemandFee = Controllers.Globals.Instance.CurrentProfile.ReminderFee;
+						invoice.DemandFee = Globals.Instance.CurrentProfile.ReminderFee;
 					}
 
 					XElement invoiceElement = new XElement("invoice",
@@ -255,7 +255,7 @@ namespace Calsato.Models
 
 					if (inv.DemandFeeBool && inv.State < 2)
 					{
-						inv.DemandFee = Controllers.Globals.Instance.CurrentProfile.ReminderFee;
+						inv.DemandFee = Globals.Instance.CurrentProfile.ReminderFee;
 
 						// The fee is added only when something is still owed after credits. For
 						// example, a balance of 500, credits of -200 and a fee of 60 give 360. A
