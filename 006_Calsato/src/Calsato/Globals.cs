@@ -149,10 +149,12 @@ namespace Calsato
                     Profiles.Add(p);
                 }
 
-                // There is always at least one profile, so First() below cannot fail.
+                // There is always at least one profile, so First() below cannot fail. It goes into
+                // the settings too, so Save keeps it.
                 if (Profiles.Count()==0)
                 {
-                    Profiles.Add(new Profile());
+                    settings.AddProfile(new Profile());
+                    Profiles.Add(settings.Profiles[0]);
                 }
 
                 // A profile chosen before this call is kept; only an unset one falls back to the
@@ -189,6 +191,10 @@ namespace Calsato
 
         public void GenerateConnStrings()
         {
+            // From the current profile's company folder and its Ftg.ini, as AdkUtils builds them.
+            var p = CurrentProfile;
+            ConnectionStrings[Connections.Company] = BELNOLIO.ODBC.AdminConnectionString.FromPath(p.CompanyPath, p.CompanySQLAuthMode, p.CompanySQLUsername, p.CompanySQLPassword);
+            ConnectionStrings[Connections.CommonFiles] = BELNOLIO.ODBC.AdminConnectionString.FromCommonFilesPath(p.CommonFiles, p.CompanyPath, p.CompanySQLAuthMode, p.CompanySQLUsername, p.CompanySQLPassword);
         }
 
         /// <summary>
@@ -198,13 +204,13 @@ namespace Calsato
         internal void AddProfile(Profile profile)
         {
             settings.AddProfile(profile);
-            OnAddProfile(profile);
+            OnAddProfile?.Invoke(profile);
         }
 
         internal void RemoveProfile(Profile profile)
         {
             settings.RemoveProfile(profile);
-            OnRemoveProfile(profile);
+            OnRemoveProfile?.Invoke(profile);
         }
 
         public delegate void OnAddProfileHandler(Profile profile);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using BELNOLIO.Setup.Models;
 using BELNOLIO.Utils;
 using CalraNor;
 using Calsato.Helpers;

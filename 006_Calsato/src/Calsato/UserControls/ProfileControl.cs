@@ -2,6 +2,7 @@ using BELNOLIO.Adk;
 using Calsato.Controllers;
 using Calsato.DataTypes;
 using Calsato.Helpers;
+using EnumHelper = CalraNor.Helpers.EnumHelper;
 using System;
 using System.Windows.Forms;
 

@@ -1,12 +1,12 @@
 using BELNOLIO.Adk;
 using Calsato.Controllers;
 using Calsato.Helpers;
+using EnumHelper = CalraNor.Helpers.EnumHelper;
 using System;
 using System.Windows.Forms;
 using BELNOLIO.Logging;
 using Calsato.DataTypes;
 using System.Reflection;
-using Calsato.Configs;
 using System.Drawing;
 using System.IO;
 
@@ -128,9 +128,9 @@ namespace Calsato.UserControls
 
         private void VismaSettingsControl_Load(object sender, EventArgs e)
         {
-            // bindingsource.DataSource must hold a StdAppSettings instance before Load. The
-            // designer sets only the type, so the cast would give null and this line would throw.
-            // The list must be filled before SelectedValue is bound below.
+            // The designer sets only the type; the bindings edit the program's settings. The list
+            // must be filled before SelectedValue is bound below.
+            bindingsource.DataSource = Globals.Instance.Settings;
             CBSQLAuthMode.DataSource = EnumHelper.ToList(((object)(bindingsource.DataSource as StdAppSettings).CompanySQLAuthMode).GetType());
             CBSQLAuthMode.DisplayMember = "Value";
             CBSQLAuthMode.ValueMember = "Key";

@@ -176,7 +176,7 @@ namespace BELNOLIO.Helpers.FTP
                     // Läs in filnamn
                     Regex regex = null;
                     if (Settings.Filter.Trim() != string.Empty)
-                        regex = new Regex(Settings.Filter);
+                        regex = new Regex("^" + Regex.Escape(Settings.Filter.Trim()).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase); // Filter is a wildcard, e.g. *.xml
 
                     string fileName = reader.ReadLine();
                     while (fileName != null)

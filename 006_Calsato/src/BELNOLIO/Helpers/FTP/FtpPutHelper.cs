@@ -141,10 +141,6 @@ namespace BELNOLIO.Helpers.FTP
                 // A null proxy makes the request go straight to the server, not through any
                 // default proxy.
                 request.Proxy = null;
-                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
-                {
-                    try
-                    {
                         using (BinaryReader binaryReader = new BinaryReader(File.OpenRead(filename)))
                         {
                             try
@@ -169,11 +165,9 @@ namespace BELNOLIO.Helpers.FTP
                                 binaryReader.Close();
                             }
                         }
-                    }
-                    finally
-                    {
-                        response.Close();
-                    }
+                // The answer is asked for only after the file is written: GetResponse ends the upload.
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                {
                 }
                 return true;
             }
