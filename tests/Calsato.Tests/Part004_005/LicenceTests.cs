@@ -112,6 +112,10 @@ namespace Calsato.Tests.Part004_005
         }, "http://127.0.0.1:" + LicenceServerFixture.FreePort() + "/licens/service/service.php");
 
         [Fact]
+        public void GlobalsValidateLicense_IsRefused() => fx.Run(() =>
+            Assert.Equal("Invalid license", Assert.Throws<Exception>(() => Globals.ValidateLicense()).Message));
+
+        [Fact]
         public void Validate_WithoutAppName_Throws() => fx.Run(() =>
         {
             var lic = new BELNOLIOLicence(LicenceFile());
