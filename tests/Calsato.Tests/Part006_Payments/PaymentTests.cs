@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Calsato.Controllers;
+using Calsato.DataTypes;
 using Xunit;
 
 namespace Calsato.Tests.Part006_Payments
@@ -18,11 +19,18 @@ namespace Calsato.Tests.Part006_Payments
             company.SelectProfile();
         }
 
-        private string PaymentsFile(string name, params string[] rows)
+        /// <summary>
+        /// Puts the file on the SFTP server, fetches it the way /autorun does (download into the
+        /// unprocessed folder, then list that folder) and returns the local copy.
+        /// </summary>
+        private string Fetch(Action<Profile> download, string name, params string[] rows)
         {
-            var file = Path.Combine(company.Folder, name);
-            File.WriteAllText(file, $"<?xml version=\"1.0\"?><xmlimexport xmlns=\"{Ns}\"><customerpayments>{string.Join("", rows)}</customerpayments></xmlimexport>");
-            return file;
+            File.WriteAllText(Path.Combine(company.Sshd.Home, "in", name),
+                $"<?xml version=\"1.0\"?><xmlimexport xmlns=\"{Ns}\"><customerpayments>{string.Join("", rows)}</customerpayments></xmlimexport>");
+            new PaymentController().SetWorkFolder(Path.Combine(company.Folder, "work"));
+            download(company.Profile);
+            Assert.False(File.Exists(Path.Combine(company.Sshd.Home, "in", name)));
+            return Assert.Single(PaymentController.GetFiles(company.Profile), f => Path.GetFileName(f) == name);
         }
 
         private static string Row(string key, string amount, string date, string invoiceNo = null, string code = null)
@@ -35,9 +43,9 @@ namespace Calsato.Tests.Part006_Payments
         }
 
         [Fact]
-        public void ImportFile_PaysValidInvoices_AndReportsTheRest()
+        public void DownloadAndImportFile_PaysValidInvoices_AndReportsTheRest()
         {
-            var file = PaymentsFile("payments.xml",
+            var file = Fetch(PaymentController.DownloadFiles, "betalningar.xml",
                 Row("101", "100,50", "2026-03-01"), Row("101", "20", "2026-03-02"),
                 Row("102", "1", "2026-03-01"), Row("103", "2", "2026-03-01"), Row("104", "3", "2026-03-01"),
                 Row("999", "4", "2026-03-01"), Row("10x", "5", "2026-03-01"));
@@ -53,15 +61,14 @@ namespace Calsato.Tests.Part006_Payments
             Assert.Equal("Faktura 999 finns inte i Administration", errors["999"]);
             Assert.Equal("Ogiltligt fakturanummer 10x", errors["10x"]);
 
-            var paid = AdkCompany.ReadPayments(company.Folder).Where(p => p.Date >= new DateTime(2026, 3, 1) && p.Date <= new DateTime(2026, 3, 2)).ToList();
-            Assert.Equal(new[] { 100.5, 20 }, paid.Select(p => p.Amount).OrderByDescending(a => a));
-            Assert.All(paid, p => { Assert.Equal(101, p.InvoiceNo); Assert.Equal("BG", p.PaymentCode); });
+            var paid = company.Payments().Where(p => p.Item2.Month == 3).OrderBy(p => p.Item2).ToArray();
+            Assert.Equal(new[] { (101L, new DateTime(2026, 3, 1), "BG", 100.5), (101L, new DateTime(2026, 3, 2), "BG", 20.0) }, paid);
         }
 
         [Fact]
-        public void ImportCustomerPaymentsFile_PaysValidRows_AndReportsTheRest()
+        public void DownloadAndImportCustomerPayments_PaysValidRows_AndReportsTheRest()
         {
-            var file = PaymentsFile("customerpayments.xml",
+            var file = Fetch(PaymentController.DownloadCustomerPayments, "kundinbetalningar.xml",
                 Row("101", "30,25", "2026-04-01", "101", "PG"),
                 Row(null, "40", "2026-04-02", "101"),
                 Row("101", "1", "2026-04-03", "0101"),      // key and number differ: skipped
@@ -79,9 +86,8 @@ namespace Calsato.Tests.Part006_Payments
             Assert.StartsWith("Fakturan hittades inte i Visma", errors["105"]);
             Assert.StartsWith("Fakturan hittades inte i Visma", errors["999"]);
 
-            var paid = AdkCompany.ReadPayments(company.Folder).Where(p => p.Date.Month == 4).OrderBy(p => p.Date).ToList();
-            Assert.Equal(new[] { "PG", "BG" }, paid.Select(p => p.PaymentCode));
-            Assert.Equal(new[] { 30.25, 40 }, paid.Select(p => p.Amount));
+            var paid = company.Payments().Where(p => p.Item2.Month == 4).OrderBy(p => p.Item2).ToArray();
+            Assert.Equal(new[] { (101L, new DateTime(2026, 4, 1), "PG", 30.25), (101L, new DateTime(2026, 4, 2), "BG", 40.0) }, paid);
         }
     }
 }
