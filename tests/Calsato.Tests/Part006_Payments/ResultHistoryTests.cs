@@ -123,9 +123,9 @@ namespace Calsato.Tests.Part006_Payments
             Assert.Equal("A1", invoice.Element("rows").Element("row").Element("OOI_ROW_ARTICLE_NUMBER").Value);
 
             // The printed flags are set over OleDb against the company's SQL server; Mono has no OleDb,
-            // so the failure is logged and the export goes on.
-            var errors = new List<string>();
-            EventHandler<BELNOLIO.Logging.EventLog.ItemErrorEventArgs> onError = (s, e) => errors.Add(e.ErrorMessage);
+            // so the failure at Open is logged and the export goes on.
+            var errors = new List<BELNOLIO.Logging.EventLog.ItemErrorEventArgs>();
+            EventHandler<BELNOLIO.Logging.EventLog.ItemErrorEventArgs> onError = (s, e) => errors.Add(e);
             BELNOLIO.Logging.LogController.Instance.OnItemError += onError;
             try
             {
@@ -135,7 +135,8 @@ namespace Calsato.Tests.Part006_Payments
             {
                 BELNOLIO.Logging.LogController.Instance.OnItemError -= onError;
             }
-            Assert.Contains("Kunde inte uppdatera fakturor utskrivna via ODBC", errors);
+            var error = Assert.Single(errors, e => e.ErrorMessage == "Kunde inte uppdatera fakturor utskrivna via ODBC");
+            Assert.IsType<NotImplementedException>(error.Ex); // raised by OleDbConnection.Open
             Assert.Contains(company.Folder, BELNOLIO.Adk.AdkUtils.GetCurrentCompanyConnectionString());
         }
     }
