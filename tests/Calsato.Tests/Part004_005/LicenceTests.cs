@@ -113,7 +113,10 @@ namespace Calsato.Tests.Part004_005
 
         [Fact]
         public void GlobalsValidateLicense_IsRefused() => fx.Run(() =>
-            Assert.Equal("Invalid license", Assert.Throws<Exception>(() => Globals.ValidateLicense()).Message));
+        {
+            Assert.Equal("Invalid license", Assert.Throws<Exception>(() => Globals.ValidateLicense()).Message);
+            Assert.False(Globals.GetLicense().Validate()); // a refusal, not an error on the way
+        });
 
         [Fact]
         public void Validate_WithoutAppName_Throws() => fx.Run(() =>
