@@ -54,13 +54,13 @@ namespace AdkNet4Wrapper
 
         public enum ADK_CONST { ADK_SUCCESS = 0, ADK_FIND_FAILURE = 115 }
 
-        // Numbers are keys of AdkHelper's key-field table; KeyField below repeats the field each
-        // one sorts on.
+        // Numbers are keys of AdkHelper's key-field table (the field a search by key filters on);
+        // KeyField below gives the field each one sorts on (by name for SORT_ORDER_BENAEMN).
         public enum ADK_SORT_ORDER
         {
             ADK_SORT_ORDER_BY_PRIMARY_KEY = 0,
             SORT_ORDER_ENHKOD = 2,
-            SORT_ORDER_BENAEMN = 3,
+            SORT_ORDER_BENAEMN = 35,
             SORT_ORDER_SPRAAK_ARTNR = 7,
             SORT_ORDER_KUNDNR_LEVNAMN = 9,
             SORT_ORDER_ARTIKEL_KOD = 12,
@@ -86,9 +86,9 @@ namespace AdkNet4Wrapper
 
         static readonly Dictionary<int, int> KeyField = new Dictionary<int, int>
         {
-            { 0, 0 }, { 2, 0 }, { 3, 1 }, { 7, 0 }, { 9, 0 }, { 12, 0 }, { 14, 0 }, { 134, 11 }, { 16, 0 },
+            { 0, 0 }, { 2, 0 }, { 35, 1 }, { 7, 0 }, { 9, 0 }, { 12, 0 }, { 14, 0 }, { 134, 11 }, { 16, 0 },
             { 17, 1 }, { 23, 0 }, { 28, 0 }, { 29, 0 }, { 30, 0 }, { 31, 0 }, { 33, 1 }, { 34, 0 },
-            { 38, 1 }, { 42, 1 }, { 116, 1 }, { 191, 3 }, { 226, 0 }, { 227, 1 },
+            { 38, 1 }, { 42, 1 }, { 116, 1 }, { 191, 3 }, { 226, 0 }, { 227, 1 }, { 235, 1 },
         };
 
         static readonly Dictionary<int, string> Texts = new Dictionary<int, string>

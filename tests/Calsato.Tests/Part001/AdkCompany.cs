@@ -40,6 +40,13 @@ namespace Calsato.Tests.Part001
                 rows.Select(r => new XElement("r", r.Split('|').Select((v, i) => new XAttribute("f" + nos[i], v)))));
         }
 
+        /// <summary>Table e with an added attribute (ts, key, rows).</summary>
+        public static XElement With(XElement e, string name, string value)
+        {
+            e.SetAttributeValue(name, value);
+            return e;
+        }
+
         /// <summary>Values of field f of table db as stored in the company file.</summary>
         public string[] Stored(AdkTables db, int f) => XDocument.Load(File).Root.Elements("table")
             .Single(t => (int)t.Attribute("db") == (int)db).Elements("r").Select(r => (string)r.Attribute("f" + f)).ToArray();
