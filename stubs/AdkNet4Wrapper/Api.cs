@@ -6,7 +6,6 @@
 // File format (all attributes optional unless said):
 //   <company variant="Visma Administration 2000" variantno="3" yearvariant="1">
 //     <user name="ADM" password="pw"/>           any <user> turns login on (AdkIsLoginActivated)
-//     <year id="0" from="2024-01-01" to="2024-12-31"/>   booking years (AdkGetBookingYearId)
 //     <vat code="1" percent="25"/>                VAT codes (AdkGetVatpercentOnArticle)
 //     <table db="24" fields="0:C3:ENHKOD 1:C30:TEXT 2:D 5:T" ts="5" rows="54:13:14">
 //       <r f0="ST" f1="Styck" f2="0"><row f0="..."/></r>
@@ -23,6 +22,7 @@
 //             declared as <table db="rowdb" fields=...> and each record keeps its rows as <row>.
 //   values  = attributes f<number>: text; doubles in invariant culture; booleans 1/0;
 //             times "yyyy-MM-dd HH:mm:ss" (empty = no date).
+//   Booking years (AdkGetBookingYearId): table 67, field 0 the year id, 1 first and 2 last day.
 //   Customer price: customer (db 0, key field 0) field named PRISL gives the price list; the price
 //   row (db 37: 0 price list, 1 article, 2 quantity) with the greatest quantity not above the
 //   asked one gives the field named PRIS. VAT: article (db 1, key field 0) field named MOMSKOD.
@@ -214,9 +214,9 @@ namespace AdkNet4Wrapper
         {
             id = string.Empty;
             if (doc == null) return E(1);
-            var y = doc.Root.Elements("year").FirstOrDefault(e => (DateTime)e.Attribute("from") <= date.Date && date.Date <= (DateTime)e.Attribute("to"));
-            if (y == null) return E(115);
-            id = (string)y.Attribute("id");
+            var y = Records(67).FirstOrDefault(r => Day(Raw(r, 1)) <= date.Date && date.Date <= Day(Raw(r, 2)));
+            if (y == null) return E(115, 67);
+            id = Raw(y, 0);
             return Ok;
         }
 
@@ -463,6 +463,8 @@ namespace AdkNet4Wrapper
         static int FieldNamed(int db, string name) => tables[db].Fields.Values.FirstOrDefault(f => f.Name == name)?.No ?? -1;
 
         static string Raw(XElement r, int field) => (string)r.Attribute("f" + field) ?? string.Empty;
+
+        static DateTime Day(string raw) => string.IsNullOrEmpty(raw) ? DateTime.MinValue : DateTime.Parse(raw, Inv).Date;
 
         static double Num(string raw) => double.TryParse(raw, NumberStyles.Any, Inv, out var v) ? v : 0;
 
