@@ -6,7 +6,6 @@
 // File format (all attributes optional unless said):
 //   <company variant="Visma Administration 2000" variantno="3" yearvariant="1">
 //     <user name="ADM" password="pw"/>           any <user> turns login on (AdkIsLoginActivated)
-//     <year id="0" from="2024-01-01" to="2024-12-31"/>   booking years (AdkGetBookingYearId)
 //     <vat code="1" percent="25"/>                VAT codes (AdkGetVatpercentOnArticle)
 //     <table db="24" fields="0:C3:ENHKOD 1:C30:TEXT 2:D 5:T" ts="5" rows="54:13:14">
 //       <r f0="ST" f1="Styck" f2="0"><row f0="..."/></r>
@@ -17,10 +16,13 @@
 //             T(ime); a lower-case type letter marks a read-only field. Fields not listed answer
 //             208 (inactive field).
 //   ts      = the table's timestamp field (set to now on add/update).
+//   key     = primary key fields, e.g. "0 1" (default: the sort order's key field); AdkUpdate and
+//             AdkDelete on a struct not placed on a record act on the record with that key.
 //   rows    = "rowdb:pointerfield:countfield" for tables with rows; the rows' own table is
 //             declared as <table db="rowdb" fields=...> and each record keeps its rows as <row>.
 //   values  = attributes f<number>: text; doubles in invariant culture; booleans 1/0;
 //             times "yyyy-MM-dd HH:mm:ss" (empty = no date).
+//   Booking years (AdkGetBookingYearId): table 67, field 0 the year id, 1 first and 2 last day.
 //   Customer price: customer (db 0, key field 0) field named PRISL gives the price list; the price
 //   row (db 37: 0 price list, 1 article, 2 quantity) with the greatest quantity not above the
 //   asked one gives the field named PRIS. VAT: article (db 1, key field 0) field named MOMSKOD.
@@ -52,13 +54,13 @@ namespace AdkNet4Wrapper
 
         public enum ADK_CONST { ADK_SUCCESS = 0, ADK_FIND_FAILURE = 115 }
 
-        // Numbers are keys of AdkHelper's key-field table; KeyField below repeats the field each
-        // one sorts on.
+        // Numbers are keys of AdkHelper's key-field table (the field a search by key filters on);
+        // KeyField below gives the field each one sorts on (by name for SORT_ORDER_BENAEMN).
         public enum ADK_SORT_ORDER
         {
             ADK_SORT_ORDER_BY_PRIMARY_KEY = 0,
             SORT_ORDER_ENHKOD = 2,
-            SORT_ORDER_BENAEMN = 3,
+            SORT_ORDER_BENAEMN = 35,
             SORT_ORDER_SPRAAK_ARTNR = 7,
             SORT_ORDER_KUNDNR_LEVNAMN = 9,
             SORT_ORDER_ARTIKEL_KOD = 12,
@@ -84,9 +86,9 @@ namespace AdkNet4Wrapper
 
         static readonly Dictionary<int, int> KeyField = new Dictionary<int, int>
         {
-            { 0, 0 }, { 2, 0 }, { 3, 1 }, { 7, 0 }, { 9, 0 }, { 12, 0 }, { 14, 0 }, { 134, 11 }, { 16, 0 },
+            { 0, 0 }, { 2, 0 }, { 35, 1 }, { 7, 0 }, { 9, 0 }, { 12, 0 }, { 14, 0 }, { 134, 11 }, { 16, 0 },
             { 17, 1 }, { 23, 0 }, { 28, 0 }, { 29, 0 }, { 30, 0 }, { 31, 0 }, { 33, 1 }, { 34, 0 },
-            { 38, 1 }, { 42, 1 }, { 116, 1 }, { 191, 3 }, { 226, 0 }, { 227, 1 },
+            { 38, 1 }, { 42, 1 }, { 116, 1 }, { 191, 3 }, { 226, 0 }, { 227, 1 }, { 235, 1 },
         };
 
         static readonly Dictionary<int, string> Texts = new Dictionary<int, string>
@@ -106,7 +108,7 @@ namespace AdkNet4Wrapper
         class Table
         {
             public int Db; public XElement El; public Dictionary<int, Field> Fields = new Dictionary<int, Field>();
-            public int Ts = -1, RowDb = -1, RowPtr = -1, RowCount = -1;
+            public int Ts = -1, RowDb = -1, RowPtr = -1, RowCount = -1; public int[] Key;
         }
 
         class Data
@@ -156,6 +158,7 @@ namespace AdkNet4Wrapper
             foreach (var t in d.Root.Elements("table"))
             {
                 var tb = new Table { Db = (int)t.Attribute("db"), El = t, Ts = (int?)t.Attribute("ts") ?? -1 };
+                tb.Key = ((string)t.Attribute("key"))?.Split(' ').Select(int.Parse).ToArray();
                 foreach (var spec in ((string)t.Attribute("fields") ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     var p = spec.Split(':');
@@ -211,9 +214,9 @@ namespace AdkNet4Wrapper
         {
             id = string.Empty;
             if (doc == null) return E(1);
-            var y = doc.Root.Elements("year").FirstOrDefault(e => (DateTime)e.Attribute("from") <= date.Date && date.Date <= (DateTime)e.Attribute("to"));
-            if (y == null) return E(115);
-            id = (string)y.Attribute("id");
+            var y = Records(67).FirstOrDefault(r => Day(Raw(r, 1)) <= date.Date && date.Date <= Day(Raw(r, 2)));
+            if (y == null) return E(115, 67);
+            id = Raw(y, 0);
             return Ok;
         }
 
@@ -461,6 +464,8 @@ namespace AdkNet4Wrapper
 
         static string Raw(XElement r, int field) => (string)r.Attribute("f" + field) ?? string.Empty;
 
+        static DateTime Day(string raw) => string.IsNullOrEmpty(raw) ? DateTime.MinValue : DateTime.Parse(raw, Inv).Date;
+
         static double Num(string raw) => double.TryParse(raw, NumberStyles.Any, Inv, out var v) ? v : 0;
 
         static bool Eq(string a, string b) => string.Equals((a ?? "").Trim(), (b ?? "").Trim(), StringComparison.OrdinalIgnoreCase);
@@ -578,12 +583,12 @@ namespace AdkNet4Wrapper
 
         // ---- changes ----
 
-        static void Write(Data d, XElement r)
+        static void Write(Data d, XElement r, bool onlySet = false)
         {
             var t = d.Table;
-            if (t.Ts >= 0) d.Values[t.Ts] = DateTime.Now.ToString(TimeFormat, Inv);
+            if (t.Ts >= 0) { d.Values[t.Ts] = DateTime.Now.ToString(TimeFormat, Inv); d.Set.Add(t.Ts); }
             foreach (var f in t.Fields.Keys)
-                if (f != t.RowPtr) r.SetAttributeValue("f" + f, f == t.RowCount ? null : d.Values[f]);
+                if (f != t.RowPtr && (!onlySet || d.Set.Contains(f))) r.SetAttributeValue("f" + f, f == t.RowCount ? null : d.Values[f]);
             if (d.Rows != null)
             {
                 r.Elements("row").Remove();
@@ -604,11 +609,22 @@ namespace AdkNet4Wrapper
             return Ok;
         }
 
+        // The record the struct is placed on, else the one with the struct's key.
+        static XElement Target(Data d)
+        {
+            if (d.Current != null && d.Current.Parent != null) return d.Current;
+            var t = d.Table;
+            var key = t.Key ?? new[] { SortField(d) };
+            return t.El.Elements("r").FirstOrDefault(r => key.All(k => t.Fields.ContainsKey(k) && Matches(t, Val(t, r, k), d.Values[k], k)));
+        }
+
         public static ADKERROR AdkUpdate(int data)
         {
             if (!datas.TryGetValue(data, out var d)) return E(2);
-            if (d.Current == null || d.Current.Parent == null) return E(7, d.Table.Db);
-            Write(d, d.Current);
+            bool placed = d.Current != null && d.Current.Parent != null;
+            d.Current = Target(d);
+            if (d.Current == null) return E(7, d.Table.Db);
+            Write(d, d.Current, !placed);
             d.Set.Clear();
             return Ok;
         }
@@ -616,7 +632,8 @@ namespace AdkNet4Wrapper
         public static ADKERROR AdkDelete(int data)
         {
             if (!datas.TryGetValue(data, out var d)) return E(2);
-            if (d.Current == null || d.Current.Parent == null) return E(7, d.Table.Db);
+            d.Current = Target(d);
+            if (d.Current == null) return E(7, d.Table.Db);
             d.Current.Remove();
             Save();
             Clear(d);
