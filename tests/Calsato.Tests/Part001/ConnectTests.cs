@@ -24,6 +24,21 @@ namespace Calsato.Tests.Part001
         }
 
         [Fact]
+        public void Company_flags_come_from_Ftg_ini()
+        {
+            using (var c = new AdkCompany(false, T(AdkTables.Prm, "0:C50", "Bolaget")))
+            {
+                System.IO.File.WriteAllText(System.IO.Path.Combine(c.Folder, "Ftg.ini"),
+                    "[Company]\r\nExclusive=1\r\nCurrencyClient=1\r\nCurrencySupplier=0\r\n[Byggtjanst]\r\nActive=1\r\n");
+                c.Utils.ConnectAdk(c.Folder, c.Folder);
+                Assert.True(AdkUtils.IsExclusive && AdkUtils.CurrencyClientActive && AdkUtils.BuildServiceActive);
+                Assert.False(AdkUtils.CurrencySupplierActive);
+                c.Utils.DisconnectAdk();
+                Assert.False(AdkUtils.IsExclusive || AdkUtils.BuildServiceActive);
+            }
+        }
+
+        [Fact]
         public void Login_with_user_and_password()
         {
             using (var c = new AdkCompany(false, User, T(AdkTables.Prm, "0:C50", "Bolaget")))

@@ -505,7 +505,7 @@ namespace BELNOLIO.Adk
                 {
                     // An emptied Menu folder is dropped. The root never is, because the check is
                     // skipped when subfolder is blank.
-                    if (parentnode.ChildNodes.Count == 0 && parentnode.ParentNode != null)
+                    if (parentnode.SelectNodes("*").Count == 0 && parentnode.ParentNode != null)
                     {
                         parentnode.ParentNode.RemoveChild(parentnode);
                     }
