@@ -158,6 +158,29 @@ namespace Calsato.Tests.Part002_003
         }
 
         [Fact]
+        public void PrinterHelper_PrintPdfFile_TurnsEveryPageBeforePrinting()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "calsato-print-" + Guid.NewGuid().ToString("N") + ".pdf");
+            using (var pdf = new PdfSharp.Pdf.PdfDocument())
+            {
+                pdf.AddPage();
+                pdf.AddPage();
+                pdf.Save(file);
+            }
+            try
+            {
+                // No printer exists here: printing may fail, the turned pages are on disk before that.
+                Record.Exception(() => PrinterHelper.PrintPdfFile(file, "Calsato-test-printer", true));
+                using (var pdf = PdfSharp.Pdf.IO.PdfReader.Open(file, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
+                    Assert.Equal(new[] { 180, 180 }, pdf.Pages.Cast<PdfSharp.Pdf.PdfPage>().Select(p => p.Rotate));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void AssemblyLocator_ResolvesAdkNet4WrapperFromTheFirstFolderHoldingIt()
         {
             var resolve = typeof(AssemblyLocator).GetMethod("CurrentDomain_AssemblyResolve", BindingFlags.NonPublic | BindingFlags.Static);
