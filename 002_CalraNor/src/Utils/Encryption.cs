@@ -16,14 +16,13 @@ namespace CalraNor.Utils
         private static readonly byte[] Salt = Encoding.ASCII.GetBytes("CalraNorSalt2016");
         private const int Iterations = 10000;
 
-        private static byte[] Key
+        private static readonly byte[] Key = DeriveKey();
+
+        private static byte[] DeriveKey()
         {
-            get
+            using (var derive = new Rfc2898DeriveBytes(Passphrase, Salt, Iterations))
             {
-                using (var derive = new Rfc2898DeriveBytes(Passphrase, Salt, Iterations))
-                {
-                    return derive.GetBytes(32);
-                }
+                return derive.GetBytes(32);
             }
         }
 
