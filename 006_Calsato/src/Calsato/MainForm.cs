@@ -16,7 +16,7 @@ namespace Calsato
     /// </summary>
     public class MainForm : Form
     {
-        private readonly bool licensed;
+        private bool licensed;
         private readonly ListBox profileList = new ListBox { Dock = DockStyle.Fill, DisplayMember = "Name" };
         private readonly TabPage profileTab = new TabPage("Profil");
         private readonly Label statusLabel = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
@@ -24,25 +24,22 @@ namespace Calsato
 
         public bool ShutdownRequested { get; private set; }
 
-        public MainForm(bool licensed)
+        public MainForm()
         {
-            this.licensed = licensed;
             Text = AssemblyInfo.Title;
-            Size = new System.Drawing.Size(1000, 700);
+            Size = new System.Drawing.Size(1100, 750);
 
             var tabs = new TabControl { Dock = DockStyle.Fill };
             var settingsTab = new TabPage("Visma");
             settingsTab.Controls.Add(new VismaSettingsControl { Dock = DockStyle.Fill });
-            var logTab = new TabPage("Logg");
-            logTab.Controls.Add(new LogTree { Dock = DockStyle.Fill });
-            tabs.TabPages.AddRange(new[] { profileTab, settingsTab, logTab });
+            tabs.TabPages.AddRange(new[] { profileTab, settingsTab });
 
             var removeButton = new Button { Text = "Ta bort profil", Dock = DockStyle.Bottom };
             removeButton.Click += (s, e) => Globals.Instance.RemoveProfile(Globals.Instance.CurrentProfile);
-            var left = new Panel { Dock = DockStyle.Left, Width = 220 };
+            var left = new Panel { Dock = DockStyle.Left, Width = 320 };
             left.Controls.Add(profileList);
             left.Controls.Add(removeButton);
-            left.Controls.Add(new Profiles { Dock = DockStyle.Top, Height = 40 });
+            left.Controls.Add(new Profiles { Dock = DockStyle.Top });
 
             var saveButton = new Button { Text = "Spara", Dock = DockStyle.Right };
             saveButton.Click += (s, e) => Save();
@@ -51,10 +48,10 @@ namespace Calsato
             bottom.Controls.Add(saveButton);
 
             Controls.Add(tabs);
+            Controls.Add(new LogTree { Dock = DockStyle.Bottom, Height = 180 });
             Controls.Add(left);
             Controls.Add(bottom);
 
-            statusLabel.Text = licensed ? "" : "Ogiltig licens: automatiska körningar är avstängda.";
             profileList.DataSource = Globals.Instance.Profiles;
             profileList.SelectedItem = Globals.Instance.CurrentProfile;
             ShowProfile(Globals.Instance.CurrentProfile);
@@ -63,6 +60,19 @@ namespace Calsato
             Globals.Instance.OnAddProfile += OnAddProfile;
             Globals.Instance.OnRemoveProfile += OnRemoveProfile;
             ApplicationCommandLines.OnNewCommand += (s, e) => RunCommands();
+        }
+
+        /// <summary>
+        /// Set from the licence check at start; without a valid licence no automated work runs.
+        /// </summary>
+        public bool Licensed
+        {
+            get => licensed;
+            set
+            {
+                licensed = value;
+                statusLabel.Text = licensed ? "" : "Ogiltig licens: automatiska körningar är avstängda.";
+            }
         }
 
         private void Save()
@@ -161,9 +171,11 @@ namespace Calsato
         {
             using (new VismaController(true))
             {
+                var payments = new PaymentController();
+                payments.SetWorkFolder(FilesystemHelper.GetProfileFolder(profile.Name));
+                // Files already waiting were fetched (and imported) by an earlier run.
                 var done = PaymentController.GetFiles(profile);
                 PaymentController.DownloadFiles(profile);
-                var payments = new PaymentController();
                 payments.Init(null);
                 foreach (var file in PaymentController.GetFiles(profile).Except(done))
                     payments.ImportFile(file);

@@ -31,21 +31,21 @@ namespace Calsato
 
             Globals.Instance.Load();
 
-            bool licensed = true;
-            try
-            {
-                Globals.ValidateLicense();
-            }
-            catch (Exception)
-            {
-                licensed = false;
-            }
-
-            var main = new MainForm(licensed);
+            // The main window (and its log tree) is shown first, so the licence check shows in it.
+            var main = new MainForm();
             if (!command.DisableGui)
             {
                 SplashWindow.Dismiss();
                 main.Show();
+            }
+            try
+            {
+                Globals.ValidateLicense();
+                main.Licensed = true;
+            }
+            catch (Exception)
+            {
+                main.Licensed = false;
             }
 
             ApplicationCommandLines.Add(command);
