@@ -56,6 +56,8 @@ namespace AdkNet4Wrapper
 
         // Numbers are keys of AdkHelper's key-field table (the field a search by key filters on);
         // KeyField below gives the field each one sorts on (by name for SORT_ORDER_BENAEMN).
+        // ADK_CSINDEX_DATE (the timestamp order, which AdkHelper handles before that table) is
+        // 220, a number the table leaves out.
         public enum ADK_SORT_ORDER
         {
             ADK_SORT_ORDER_BY_PRIMARY_KEY = 0,
