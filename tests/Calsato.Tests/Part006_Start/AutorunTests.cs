@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using Calsato.Controllers;
+using Calsato.Tests.Part006_Payments;
+using Xunit;
+
+namespace Calsato.Tests.Part006_Start
+{
+    [Collection("Part006")]
+    public class AutorunTests
+    {
+        private const string Ns = "http://www.belnolio.se/xmlimexport/1.0";
+        private readonly CompanyFixture company;
+
+        public AutorunTests(CompanyFixture company)
+        {
+            this.company = company;
+            company.SelectProfile();
+        }
+
+        private void Put(string name, string key, string amount, string date)
+        {
+            File.WriteAllText(Path.Combine(company.Sshd.Home, "in", name),
+                $"<?xml version=\"1.0\"?><xmlimexport xmlns=\"{Ns}\"><customerpayments><atKundInbetalningar key=\"{key}\">"
+                + $"<CUSTOMERPAYMENT_AMOUNT_CURRENCY>{amount}</CUSTOMERPAYMENT_AMOUNT_CURRENCY><CUSTOMERPAYMENT_DATE>{date}</CUSTOMERPAYMENT_DATE>"
+                + "</atKundInbetalningar></customerpayments></xmlimexport>");
+        }
+
+        /// <summary>
+        /// The /autorun work (what the dispatch runs once the licence check has passed): both payment
+        /// files are fetched from the SFTP server into the profile's folder and paid into the company;
+        /// a second run does not import them again.
+        /// </summary>
+        [Fact]
+        public void RunAutomated_ImportsTheDownloadedFiles_Once()
+        {
+            var profile = company.Profile;
+            profile.Name = "autorun-" + Guid.NewGuid().ToString("N");
+            Put("bet_auto.xml", "101", "11", "2026-05-01");
+            Put("kund_auto.xml", "104", "12", "2026-05-02");
+            try
+            {
+                MainForm.RunAutomated(profile);
+                MainForm.RunAutomated(profile);
+            }
+            finally
+            {
+                AdminController.ConnectToAdk(company.Company.Utils, company.Folder, company.Folder, null, null);
+            }
+
+            var paid = company.Payments().Where(p => p.Item2.Month == 5).ToArray();
+            Assert.Equal(new[] { (101L, new DateTime(2026, 5, 1), "BG", 11.0) }, paid);
+            var folder = Path.Combine(Globals.GetProfileFolder(), profile.Name);
+            var fetched = Directory.GetFiles(Path.Combine(folder, "Obehandlade")).Select(Path.GetFileName);
+            Assert.Equal(new[] { "bet_auto.xml", "kund_auto.xml" }, fetched.OrderBy(f => f));
+            Directory.Delete(folder, true);
+        }
+    }
+}
