@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using BELNOLIO.Adk;
 using BELNOLIO.Admin;
+using BELNOLIO.Networking;
 using CalraNor.Models;
 using Calsato.Controllers;
 using Xunit;
@@ -123,6 +124,17 @@ namespace Calsato.Tests.Part006_Settings
                 Assert.Equal(t, AdminDocumentTypes.DocTypeFromText(AdminDocumentTypes.DocTypeCode(t)));
             Assert.Equal("LFS", AdminDocumentTypes.DocTypeCode(AdminDocumentTypes.DocType.SupplierInvoiceDeliveryNoteList));
             Assert.Throws<Exception>(() => AdminDocumentTypes.DocTypeFromText("X"));
+        }
+
+        [Fact]
+        public void ServerInfo_ReadsWhatTheBroadcasterSends()
+        {
+            var sent = new ServerInfo { AppId = "Calsato", IP = System.Net.IPAddress.Loopback, Port = 8123, Name = "srv1" }.ToString();
+            var info = new ServerInfo(sent);
+            Assert.Equal("Calsato 127.0.0.1:8123 srv1", sent);
+            Assert.Equal(("Calsato", "127.0.0.1", 8123, "srv1"), (info.AppId, info.IP.ToString(), info.Port, info.Name));
+            Assert.Null(new ServerInfo("Calsato 127.0.0.1").Port);
+            Assert.Throws<Exception>(() => new ServerInfo("Calsato not-an-ip"));
         }
     }
 }
