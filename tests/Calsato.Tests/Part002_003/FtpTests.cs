@@ -84,7 +84,7 @@ namespace Calsato.Tests.Part002_003
         }
     }
 
-    [Collection("LogController")]
+    [Collection("Part002_003 WinForms and LogController")]
     public class FtpTests : IClassFixture<VsftpdFixture>
     {
         readonly VsftpdFixture ftp;

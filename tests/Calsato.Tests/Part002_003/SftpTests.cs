@@ -109,7 +109,7 @@ namespace Calsato.Tests.Part002_003
         }
     }
 
-    [Collection("LogController")]
+    [Collection("Part002_003 WinForms and LogController")]
     public class SftpTests : IClassFixture<SshdFixture>
     {
         readonly SshdFixture sshd;

@@ -12,11 +12,11 @@ using Xunit;
 
 namespace Calsato.Tests.Part002_003
 {
-    [CollectionDefinition("LogController", DisableParallelization = true)]
-    public class LogControllerCollection { }
+    [CollectionDefinition("Part002_003 WinForms and LogController", DisableParallelization = true)]
+    public class Part002003Collection { }
 
     /// <summary>WinForms under xvfb; LogController is one instance for the process, so these run alone.</summary>
-    [Collection("LogController")]
+    [Collection("Part002_003 WinForms and LogController")]
     public class UiTests
     {
         static T Field<T>(object owner, string name) =>
