@@ -92,8 +92,9 @@ namespace Calsato
         {
             Globals.Instance.Profiles.Remove(profile);
             if (Globals.Instance.Profiles.Count == 0)
-                Globals.Instance.Profiles.Add(new Profile());
-            SelectProfile(Globals.Instance.Profiles.First());
+                Globals.Instance.AddProfile(new Profile());
+            else
+                SelectProfile(Globals.Instance.Profiles.First());
         }
 
         private void SelectProfile(Profile profile)
