@@ -204,13 +204,13 @@ namespace Calsato
         internal void AddProfile(Profile profile)
         {
             settings.AddProfile(profile);
-            OnAddProfile?.Invoke(profile);
+            OnAddProfile(profile);
         }
 
         internal void RemoveProfile(Profile profile)
         {
             settings.RemoveProfile(profile);
-            OnRemoveProfile?.Invoke(profile);
+            OnRemoveProfile(profile);
         }
 
         public delegate void OnAddProfileHandler(Profile profile);

@@ -59,7 +59,20 @@ namespace Calsato
 
             Globals.Instance.OnAddProfile += OnAddProfile;
             Globals.Instance.OnRemoveProfile += OnRemoveProfile;
-            ApplicationCommandLines.OnNewCommand += (s, e) => RunCommands();
+            ApplicationCommandLines.OnNewCommand += OnNewCommand;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Globals.Instance.OnAddProfile -= OnAddProfile;
+            Globals.Instance.OnRemoveProfile -= OnRemoveProfile;
+            ApplicationCommandLines.OnNewCommand -= OnNewCommand;
+            base.Dispose(disposing);
+        }
+
+        private void OnNewCommand(object sender, ApplicationCommandLines.CommandEventArgs e)
+        {
+            RunCommands();
         }
 
         /// <summary>

@@ -83,7 +83,10 @@ namespace Calsato.Tests.Part006_Settings
             Assert.Equal("sqlpw", loaded.CompanySQLPassword);
             Assert.Equal("sftp.example", loaded.SFTPPayments.Hostname);
 
+            Globals.OnRemoveProfileHandler removed = p => { };
+            Globals.Instance.OnRemoveProfile += removed;
             Globals.Instance.RemoveProfile(s.Profiles.Single(p => p.Name == "Alfa AB"));
+            Globals.Instance.OnRemoveProfile -= removed;
             Globals.Instance.Save();
             Globals.Instance.Load();
             Assert.Equal("Beta AB", Assert.Single(Globals.Instance.Settings.Profiles).Name);

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using Calsato.Controllers;
+using Calsato.DataTypes;
+using Calsato.Helpers;
 using Calsato.Tests.Part006_Payments;
 using Xunit;
 
@@ -55,6 +57,38 @@ namespace Calsato.Tests.Part006_Start
             var fetched = Directory.GetFiles(Path.Combine(folder, "Obehandlade")).Select(Path.GetFileName);
             Assert.Equal(new[] { "bet_auto.xml", "kund_auto.xml" }, fetched.OrderBy(f => f));
             Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// The start's dispatch: /vismapath (the Integration menu's call) selects the profile of that
+        /// company; /autorun without a valid licence fetches and imports nothing.
+        /// </summary>
+        [Fact]
+        public void Commands_VismaPathSelectsItsProfile_AutorunNeedsTheLicence()
+        {
+            var p = company.Profile;
+            var other = new Profile { Name = "Annat AB", CompanyPath = company.Folder, DefaultPaymentCode = "BG", MaximumDocumentAgePayments = 6,
+                SFTPPayments = p.SFTPPayments, SFTPCustomerPayments = p.SFTPCustomerPayments };
+            Globals.Instance.Profiles.Insert(0, other);
+            var waiting = Path.Combine(company.Sshd.Home, "in", "bet_nolicence.xml");
+            Put(Path.GetFileName(waiting), "101", "13", "2026-06-01");
+            try
+            {
+                using (var main = new MainForm { Licensed = false })
+                {
+                    ApplicationCommandLines.Add(ApplicationCommandLines.Parse(new[] { "Calsato.exe", "/vismapath", company.Folder + "/", "/autorun" }));
+                    Assert.Same(other, Globals.Instance.CurrentProfile);
+                }
+                Assert.Empty(ApplicationCommandLines.CommandQueue);
+                Assert.True(File.Exists(waiting));
+                Assert.DoesNotContain(company.Payments(), r => r.Item2.Month == 6);
+            }
+            finally
+            {
+                Globals.Instance.Profiles.Remove(other);
+                File.Delete(waiting);
+                AdminController.ConnectToAdk(company.Company.Utils, company.Folder, company.Folder, null, null);
+            }
         }
     }
 }
