@@ -1,11 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
-using System.Threading;
 using BELNOLIO.Logging;
 using RenraRa.UserControls.SFTP;
 using Xunit;
@@ -13,56 +9,29 @@ using Xunit;
 namespace Calsato.Tests.Part002_003
 {
     /// <summary>
-    /// A Debian openssh-server on 127.0.0.1 (free port, temp host key and config) with a throwaway
-    /// local user logging in by password; the user's home is a temp folder holding "in/".
+    /// A Debian openssh-server (temp host key and config) for the throwaway user.
     /// </summary>
-    public sealed class SshdFixture : IDisposable
+    public sealed class SshdFixture : LocalUserServer
     {
         public const string User = "calsatotest";
         public const string Password = "Calsato-Test-1";
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "calsato-sshd-" + Guid.NewGuid().ToString("N"));
-        public readonly string Home;
-        public readonly int Port;
         public readonly string Fingerprint;
-        readonly Process sshd;
 
-        public SshdFixture()
+        public SshdFixture() : base(User, Password, "calsato-sshd")
         {
-            Home = Path.Combine(Dir, "home");
-            Directory.CreateDirectory(Path.Combine(Home, "in"));
             Directory.CreateDirectory("/run/sshd");
-            if (Run("id", User) != 0)
-                Run("useradd", $"-M -d {Home} -s /bin/sh {User}");
-            else
-                Run("usermod", $"-d {Home} {User}");
-            Run("sh", $"-c \"echo '{User}:{Password}' | chpasswd\"");
-            Run("chown", $"-R {User} {Home}");
-
             string key = Path.Combine(Dir, "host_ed25519");
             Run("ssh-keygen", $"-q -t ed25519 -N \"\" -f {key}");
             byte[] blob = Convert.FromBase64String(File.ReadAllText(key + ".pub").Split(' ')[1]);
             using (var sha = SHA256.Create())
                 Fingerprint = "ssh-ed25519 255 " + Convert.ToBase64String(sha.ComputeHash(blob)).TrimEnd('=');
 
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            Port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
             string config = Path.Combine(Dir, "sshd_config");
             File.WriteAllText(config, string.Join("\n",
                 $"Port {Port}", "ListenAddress 127.0.0.1", $"HostKey {key}", $"PidFile {Dir}/sshd.pid",
                 "UsePAM no", "PasswordAuthentication yes", "KbdInteractiveAuthentication no", "PubkeyAuthentication no",
                 "StrictModes no", $"AllowUsers {User}", "Subsystem sftp internal-sftp", "LogLevel ERROR") + "\n");
-            sshd = Process.Start(new ProcessStartInfo("/usr/sbin/sshd", $"-D -e -f {config}") { UseShellExecute = false });
-            for (int i = 0; i < 50; i++)
-            {
-                try
-                {
-                    using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, Port); return; }
-                }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
-            throw new Exception("sshd did not start");
+            Start("/usr/sbin/sshd", $"-D -e -f {config}");
         }
 
         public FtpConfig Config(string password = Password) => new FtpConfig
@@ -75,38 +44,6 @@ namespace Calsato.Tests.Part002_003
             ServerFingerPrint = Fingerprint,
             Folder = Home + "/in",
         };
-
-        public string NewLocalFolder()
-        {
-            string dir = Path.Combine(Dir, "local-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
-        public void PutRemote(params string[] names)
-        {
-            foreach (var name in names)
-                File.WriteAllText(Path.Combine(Home, "in", name), "content of " + name);
-            Run("chown", $"-R {User} {Home}");
-        }
-
-        static int Run(string file, string args)
-        {
-            using (var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
-            {
-                p.StandardOutput.ReadToEnd();
-                p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                return p.ExitCode;
-            }
-        }
-
-        public void Dispose()
-        {
-            try { sshd.Kill(); sshd.WaitForExit(5000); } catch { }
-            Run("userdel", User);
-            try { Directory.Delete(Dir, true); } catch { }
-        }
     }
 
     [Collection("Part002_003 WinForms and LogController")]
