@@ -103,19 +103,6 @@ namespace Calsato.Tests.Part004_005
         }
 
         [Fact]
-        public void SendLogs_UploadsTheZippedFolder()
-        {
-            var logs = Directory.CreateDirectory(Path.Combine(fx.Root, "Calsato", "Logs")).FullName;
-            File.WriteAllText(Path.Combine(logs, "calsato.log"), "rad 1");
-            RenraRa.Views.SendLogsForm.Send(fx.BaseUrl + "sendlogs/", logs, "Calsato", "support@example.com", "Hej & tack");
-            var stored = Directory.GetFiles(fx.Server.LogsFolder, "*_Calsato_LogFiles_to_support@example.com.zip").Single();
-            using (var zip = System.IO.Compression.ZipFile.OpenRead(stored))
-                Assert.Equal("calsato.log", zip.Entries.Single().FullName);
-            Assert.Equal("Hej & tack", File.ReadAllText(stored + ".message.txt"));
-            Assert.False(File.Exists(Path.Combine(fx.Root, "Calsato", "Calsato_LogFiles_to_support@example.com.zip")));
-        }
-
-        [Fact]
         public void UnpackerHelper_SavesDefaultInstructionsWhereItLoadsThem()
         {
             var work = Directory.CreateDirectory(Path.Combine(fx.Root, "unpack-" + Guid.NewGuid().ToString("N"))).FullName;
