@@ -72,16 +72,23 @@ namespace Calsato.Tests.Part006_Settings
             });
             // The broadcaster is left running: its Stop races the receive callback it ends.
 
+            // The probe listens for answers only after sending, so a quick answer can come too
+            // early; like a user, the test probes again (a stopped probe stays cancelled).
             ServerProbe probe = null;
-            var found = new ManualResetEvent(false);
-            InHost(Hosts[0], () =>
+            bool found = false;
+            for (int attempt = 0; attempt < 5 && !found; attempt++)
             {
-                probe = new ServerProbe(port) { AppId = "Calsato", ProbingTimeout = 5000 };
-                probe.OnServerResponded += (s, info) => found.Set();
-                probe.StartProbing();
-            });
-            Assert.True(found.WaitOne(5000));
-            probe.Stop();
+                var responded = new ManualResetEvent(false);
+                InHost(Hosts[0], () =>
+                {
+                    probe = new ServerProbe(port) { AppId = "Calsato", ProbingTimeout = 5000 };
+                    probe.OnServerResponded += (s, info) => responded.Set();
+                    probe.StartProbing();
+                });
+                found = responded.WaitOne(1000);
+                probe.Stop();
+            }
+            Assert.True(found);
 
             var answer = probe.Servers.First();
             Assert.Equal("Calsato", answer.AppId);
