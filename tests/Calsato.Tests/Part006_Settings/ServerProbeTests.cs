@@ -1,104 +1,79 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
-using System.Net;
-using System.Runtime.InteropServices;
-using System.Threading;
 using BELNOLIO.Networking;
 using Xunit;
 
 namespace Calsato.Tests.Part006_Settings
 {
     /// <summary>
-    /// Two test hosts in network namespaces made here, joined by a veth pair: the probe's broadcasts
-    /// stay between them. Each side's sockets are made on a thread that has entered its namespace.
+    /// Two test hosts in network namespaces made here, joined by a veth pair, so the probe's
+    /// broadcasts stay between them. Each side runs the program's classes in a process of its own
+    /// (Mono's C# shell over Calsato.exe) started inside its namespace.
     /// </summary>
     public class ServerProbeTests : IDisposable
     {
-        [DllImport("libc", SetLastError = true)] static extern int open(string path, int flags);
-        [DllImport("libc", SetLastError = true)] static extern int setns(int fd, int nstype);
-        const int CLONE_NEWNET = 0x40000000;
         static readonly string[] Hosts = { "calsato-probe", "calsato-server" };
+        static readonly string Program = typeof(ServerProbe).Assembly.Location;
+        readonly string scripts = Path.Combine(Path.GetTempPath(), "calsato-probe-" + Guid.NewGuid().ToString("N"));
 
         public ServerProbeTests()
         {
+            Directory.CreateDirectory(scripts);
             foreach (var ns in Hosts)
-                Ip($"netns add {ns}");
-            Ip($"link add cv0 netns {Hosts[0]} type veth peer name cv1 netns {Hosts[1]}");
+                Run("ip", $"netns add {ns}").WaitForExit();
+            Run("ip", $"link add cv0 netns {Hosts[0]} type veth peer name cv1 netns {Hosts[1]}").WaitForExit();
             for (int i = 0; i < 2; i++)
             {
-                Ip($"-n {Hosts[i]} addr add 192.0.2.{i + 1}/24 dev cv{i}");
-                Ip($"-n {Hosts[i]} link set lo up");
-                Ip($"-n {Hosts[i]} link set cv{i} up");
-                Ip($"-n {Hosts[i]} route add default dev cv{i}");
+                Run("ip", $"-n {Hosts[i]} addr add 192.0.2.{i + 1}/24 dev cv{i}").WaitForExit();
+                Run("ip", $"-n {Hosts[i]} link set lo up").WaitForExit();
+                Run("ip", $"-n {Hosts[i]} link set cv{i} up").WaitForExit();
+                Run("ip", $"-n {Hosts[i]} route add default dev cv{i}").WaitForExit();
             }
         }
 
-        static void Ip(string args)
+        static Process Run(string file, string args)
         {
-            using (var p = Process.Start(new ProcessStartInfo("ip", args) { UseShellExecute = false }))
-                p.WaitForExit();
+            return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true });
         }
 
-        static void InHost(string ns, Action action)
+        Process InHost(string ns, string code)
         {
-            Exception error = null;
-            var t = new Thread(() =>
-            {
-                try
-                {
-                    if (setns(open("/var/run/netns/" + ns, 0), CLONE_NEWNET) != 0)
-                        throw new Exception("setns failed: " + Marshal.GetLastWin32Error());
-                    action();
-                }
-                catch (Exception ex) { error = ex; }
-            });
-            t.Start();
-            t.Join();
-            if (error != null)
-                throw error;
+            var script = Path.Combine(scripts, Guid.NewGuid().ToString("N") + ".cs");
+            File.WriteAllText(script, "using BELNOLIO.Networking; using System.Threading;\n" + code);
+            return Run("ip", $"netns exec {ns} csharp -r:{Program} {script}");
         }
 
         [Fact]
         public void Probe_FindsTheBroadcasterOfItsApp()
         {
-            const int port = 47123;
-            ServerInfoBroadcaster server = null;
-            InHost(Hosts[1], () =>
+            using (var server = InHost(Hosts[1],
+                "var b = new ServerInfoBroadcaster(47123) { AppId = \"Calsato\" }; b.Init(); b.StartBroadcasting(); Thread.Sleep(20000);"))
             {
-                server = new ServerInfoBroadcaster(port) { AppId = "Calsato" };
-                server.Init();
-                server.StartBroadcasting();
-            });
-            // The broadcaster is left running: its Stop races the receive callback it ends.
-
-            // The probe listens for answers only after sending, so a quick answer can come too
-            // early; like a user, the test probes again (a stopped probe stays cancelled).
-            ServerProbe probe = null;
-            bool found = false;
-            for (int attempt = 0; attempt < 5 && !found; attempt++)
-            {
-                var responded = new ManualResetEvent(false);
-                InHost(Hosts[0], () =>
+                // The probe listens for answers only after sending, so a quick answer can come too
+                // early; like a user, the test probes again.
+                string found = "";
+                for (int attempt = 0; attempt < 5 && found == ""; attempt++)
                 {
-                    probe = new ServerProbe(port) { AppId = "Calsato", ProbingTimeout = 5000 };
-                    probe.OnServerResponded += (s, info) => responded.Set();
-                    probe.StartProbing();
-                });
-                found = responded.WaitOne(1000);
-                probe.Stop();
-            }
-            Assert.True(found);
+                    var probe = InHost(Hosts[0], "var p = new ServerProbe(47123) { AppId = \"Calsato\", ProbingTimeout = 1000 };"
+                        + " p.StartProbing(); Thread.Sleep(1500); foreach (var s in p.Servers) System.Console.WriteLine(s);");
+                    found = probe.StandardOutput.ReadToEnd().Trim();
+                    probe.WaitForExit();
+                }
+                server.Kill();
 
-            var answer = probe.Servers.First();
-            Assert.Equal("Calsato", answer.AppId);
-            Assert.Equal(Dns.GetHostName(), answer.Name);
+                var answer = new ServerInfo(found.Split('\n').First());
+                Assert.Equal("Calsato", answer.AppId);
+                Assert.Equal(System.Net.Dns.GetHostName(), answer.Name);
+            }
         }
 
         public void Dispose()
         {
             foreach (var ns in Hosts)
-                Ip($"netns del {ns}");
+                Run("ip", $"netns del {ns}").WaitForExit();
+            Directory.Delete(scripts, true);
         }
     }
 }
