@@ -1,6 +1,7 @@
 using BELNOLIO.Logging;
 using Calsato.Controllers;
 using Calsato.DataTypes;
+using Calsato.Extensions;
 using Calsato.Helpers;
 using Calsato.UserControls;
 using System;
@@ -186,7 +187,7 @@ namespace Calsato
             using (new VismaController(true))
             {
                 var payments = new PaymentController();
-                payments.SetWorkFolder(FilesystemHelper.GetProfileFolder(profile.Name));
+                payments.SetWorkFolder(profile.GetFolder());
                 // Files already waiting were fetched (and imported) by an earlier run.
                 var done = PaymentController.GetFiles(profile);
                 PaymentController.DownloadFiles(profile);

@@ -1,4 +1,3 @@
-using Calsato.Extensions;
 using System.IO;
 
 namespace Calsato.Helpers
@@ -24,11 +23,10 @@ namespace Calsato.Helpers
 
         /// <summary>
         /// The work folder's subfolder of that name, e.g. {work}\Obehandlade, created when missing.
-        /// Without a work folder set, the current profile's folder is the work folder.
         /// </summary>
         public static string GetImportFolder(ImportWorkFolders folder)
         {
-            var path = Path.Combine(workfolder ?? Globals.Instance.CurrentProfile.GetFolder(), folder.ToString());
+            var path = Path.Combine(workfolder, folder.ToString());
             Directory.CreateDirectory(path);
             return path;
         }
