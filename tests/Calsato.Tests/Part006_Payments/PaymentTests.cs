@@ -25,15 +25,21 @@ namespace Calsato.Tests.Part006_Payments
         /// </summary>
         private string Fetch(Action<Profile> download, string name, params string[] rows)
         {
-            File.WriteAllText(Path.Combine(company.Sshd.Home, "in", name),
-                $"<?xml version=\"1.0\"?><xmlimexport xmlns=\"{Ns}\"><customerpayments>{string.Join("", rows)}</customerpayments></xmlimexport>");
+            Put(company.Sshd.Home, name, rows);
             new PaymentController().SetWorkFolder(Path.Combine(company.Folder, "work"));
             download(company.Profile);
             Assert.False(File.Exists(Path.Combine(company.Sshd.Home, "in", name)));
             return Assert.Single(PaymentController.GetFiles(company.Profile), f => Path.GetFileName(f) == name);
         }
 
-        private static string Row(string key, string amount, string date, string invoiceNo = null, string code = null)
+        /// <summary>A payments file with these rows on the SFTP server's "in" folder.</summary>
+        internal static void Put(string home, string name, params string[] rows)
+        {
+            File.WriteAllText(Path.Combine(home, "in", name),
+                $"<?xml version=\"1.0\"?><xmlimexport xmlns=\"{Ns}\"><customerpayments>{string.Join("", rows)}</customerpayments></xmlimexport>");
+        }
+
+        internal static string Row(string key, string amount, string date, string invoiceNo = null, string code = null)
         {
             return $"<atKundInbetalningar{(key == null ? "" : $" key=\"{key}\"")}>"
                 + (invoiceNo == null ? "" : $"<CUSTOMERPAYMENT_INVOICE_NUMBER>{invoiceNo}</CUSTOMERPAYMENT_INVOICE_NUMBER>")

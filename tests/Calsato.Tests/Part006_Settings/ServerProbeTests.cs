@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using BELNOLIO.Networking;
+using Calsato.Tests.Part002_003;
 using Xunit;
 
 namespace Calsato.Tests.Part006_Settings
@@ -22,27 +23,22 @@ namespace Calsato.Tests.Part006_Settings
         {
             Directory.CreateDirectory(scripts);
             foreach (var ns in Hosts)
-                Run("ip", $"netns add {ns}").WaitForExit();
-            Run("ip", $"link add cv0 netns {Hosts[0]} type veth peer name cv1 netns {Hosts[1]}").WaitForExit();
+                LocalUserServer.Run("ip", $"netns add {ns}");
+            LocalUserServer.Run("ip", $"link add cv0 netns {Hosts[0]} type veth peer name cv1 netns {Hosts[1]}");
             for (int i = 0; i < 2; i++)
             {
-                Run("ip", $"-n {Hosts[i]} addr add 192.0.2.{i + 1}/24 dev cv{i}").WaitForExit();
-                Run("ip", $"-n {Hosts[i]} link set lo up").WaitForExit();
-                Run("ip", $"-n {Hosts[i]} link set cv{i} up").WaitForExit();
-                Run("ip", $"-n {Hosts[i]} route add default dev cv{i}").WaitForExit();
+                LocalUserServer.Run("ip", $"-n {Hosts[i]} addr add 192.0.2.{i + 1}/24 dev cv{i}");
+                LocalUserServer.Run("ip", $"-n {Hosts[i]} link set lo up");
+                LocalUserServer.Run("ip", $"-n {Hosts[i]} link set cv{i} up");
+                LocalUserServer.Run("ip", $"-n {Hosts[i]} route add default dev cv{i}");
             }
-        }
-
-        static Process Run(string file, string args)
-        {
-            return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true });
         }
 
         Process InHost(string ns, string code)
         {
             var script = Path.Combine(scripts, Guid.NewGuid().ToString("N") + ".cs");
             File.WriteAllText(script, "using BELNOLIO.Networking; using System.Threading;\n" + code);
-            return Run("ip", $"netns exec {ns} csharp -r:{Program} {script}");
+            return Process.Start(new ProcessStartInfo("ip", $"netns exec {ns} csharp -r:{Program} {script}") { UseShellExecute = false, RedirectStandardOutput = true });
         }
 
         [Fact]
@@ -72,7 +68,7 @@ namespace Calsato.Tests.Part006_Settings
         public void Dispose()
         {
             foreach (var ns in Hosts)
-                Run("ip", $"netns del {ns}").WaitForExit();
+                LocalUserServer.Run("ip", $"netns del {ns}");
             Directory.Delete(scripts, true);
         }
     }

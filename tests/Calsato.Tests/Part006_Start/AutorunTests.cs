@@ -12,7 +12,6 @@ namespace Calsato.Tests.Part006_Start
     [Collection("Part006")]
     public class AutorunTests
     {
-        private const string Ns = "http://www.belnolio.se/xmlimexport/1.0";
         private readonly CompanyFixture company;
 
         public AutorunTests(CompanyFixture company)
@@ -23,10 +22,7 @@ namespace Calsato.Tests.Part006_Start
 
         private void Put(string name, string key, string amount, string date)
         {
-            File.WriteAllText(Path.Combine(company.Sshd.Home, "in", name),
-                $"<?xml version=\"1.0\"?><xmlimexport xmlns=\"{Ns}\"><customerpayments><atKundInbetalningar key=\"{key}\">"
-                + $"<CUSTOMERPAYMENT_AMOUNT_CURRENCY>{amount}</CUSTOMERPAYMENT_AMOUNT_CURRENCY><CUSTOMERPAYMENT_DATE>{date}</CUSTOMERPAYMENT_DATE>"
-                + "</atKundInbetalningar></customerpayments></xmlimexport>");
+            PaymentTests.Put(company.Sshd.Home, name, PaymentTests.Row(key, amount, date));
         }
 
         /// <summary>
