@@ -5,6 +5,7 @@ using Calsato.Extensions;
 using Calsato.Helpers;
 using Calsato.UserControls;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -188,22 +189,40 @@ namespace Calsato
             {
                 var payments = new PaymentController();
                 payments.SetWorkFolder(profile.GetFolder());
-                // Files already waiting were fetched (and imported) by an earlier run.
-                var done = PaymentController.GetFiles(profile);
                 PaymentController.DownloadFiles(profile);
                 payments.Init(null);
-                foreach (var file in PaymentController.GetFiles(profile).Except(done))
-                    payments.ImportFile(file);
+                var failed = Import(PaymentController.GetFiles(profile), payments.ImportFile);
                 Report(payments);
 
-                done = PaymentController.GetFiles(profile);
                 PaymentController.DownloadCustomerPayments(profile);
                 var customerPayments = new PaymentController();
                 customerPayments.Init_WithDateInterval(null);
-                foreach (var file in PaymentController.GetFiles(profile).Except(done))
-                    customerPayments.ImportCustomerPaymentsFile(file).Wait();
+                Import(PaymentController.GetFiles(profile).Except(failed), file => customerPayments.ImportCustomerPaymentsFile(file).Wait());
                 Report(customerPayments);
             }
+        }
+
+        /// <summary>
+        /// Imports each file on its own: an imported file leaves the unprocessed folder; a file that
+        /// fails is logged and stays there for the next run. Returns the files that failed.
+        /// </summary>
+        private static string[] Import(IEnumerable<string> files, Action<string> import)
+        {
+            var failed = new List<string>();
+            foreach (var file in files)
+            {
+                try
+                {
+                    import(file);
+                    File.Delete(file);
+                }
+                catch (Exception ex)
+                {
+                    LogController.Instance.ItemError($"Filen {Path.GetFileName(file)} kunde inte läsas in: {ex.Message}", ex);
+                    failed.Add(file);
+                }
+            }
+            return failed.ToArray();
         }
 
         private static void Report(PaymentController payments)

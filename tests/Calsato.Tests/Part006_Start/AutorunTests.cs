@@ -20,26 +20,29 @@ namespace Calsato.Tests.Part006_Start
             company.SelectProfile();
         }
 
-        private void Put(string name, string key, string amount, string date)
+        private void Put(string name, string key, string amount, string date, string code = null)
         {
-            PaymentTests.Put(company.Sshd.Home, name, PaymentTests.Row(key, amount, date));
+            PaymentTests.Put(company.Sshd.Home, name, PaymentTests.Row(key, amount, date, code: code));
         }
 
         /// <summary>
-        /// The /autorun work (what the dispatch runs once the licence check has passed): both payment
-        /// files are fetched from the SFTP server into the profile's folder and paid into the company;
-        /// a second run does not import them again.
+        /// The /autorun work (what the dispatch runs once the licence check has passed): the fetched
+        /// payment and customer-payment files are paid into the company file by file. A bad file is
+        /// left in the unprocessed folder for the next run without stopping the others, an imported
+        /// file leaves it, so a file delivered again under the same name is imported again.
         /// </summary>
         [Fact]
-        public void RunAutomated_ImportsTheDownloadedFiles_Once()
+        public void RunAutomated_ImportsEachFetchedFileOnce_AndKeepsTheFailedOnes()
         {
             var profile = company.Profile;
             profile.Name = "autorun-" + Guid.NewGuid().ToString("N");
-            Put("bet_auto.xml", "101", "11", "2026-05-01");
-            Put("kund_auto.xml", "104", "12", "2026-05-02");
+            Put("bet_1bad.xml", "101", "x", "2026-05-01");
+            Put("bet_2.xml", "101", "11", "2026-05-01");
+            Put("kund_auto.xml", "101", "12", "2026-05-02", "PG");
             try
             {
                 MainForm.RunAutomated(profile);
+                Put("bet_2.xml", "101", "22", "2026-05-03");
                 MainForm.RunAutomated(profile);
             }
             finally
@@ -47,11 +50,11 @@ namespace Calsato.Tests.Part006_Start
                 AdminController.ConnectToAdk(company.Company.Utils, company.Folder, company.Folder, null, null);
             }
 
-            var paid = company.Payments().Where(p => p.Item2.Month == 5).ToArray();
-            Assert.Equal(new[] { (101L, new DateTime(2026, 5, 1), "BG", 11.0) }, paid);
+            var paid = company.Payments().Where(p => p.Item2.Month == 5).OrderBy(p => p.Item2).ToArray();
+            Assert.Equal(new[] { (101L, new DateTime(2026, 5, 1), "BG", 11.0), (101L, new DateTime(2026, 5, 2), "PG", 12.0),
+                (101L, new DateTime(2026, 5, 3), "BG", 22.0) }, paid);
             var folder = Path.Combine(Globals.GetProfileFolder(), profile.Name);
-            var fetched = Directory.GetFiles(Path.Combine(folder, "Obehandlade")).Select(Path.GetFileName);
-            Assert.Equal(new[] { "bet_auto.xml", "kund_auto.xml" }, fetched.OrderBy(f => f));
+            Assert.Equal(new[] { "bet_1bad.xml" }, Directory.GetFiles(Path.Combine(folder, "Obehandlade")).Select(Path.GetFileName));
             Directory.Delete(folder, true);
         }
 
