@@ -34,7 +34,7 @@ namespace Calsato.Tests.Part001
         }
 
         [Fact]
-        public void Tax_reduction_persons_are_added_and_updated_per_document()
+        public void Tax_reduction_persons_are_added_updated_and_removed_per_document()
         {
             using (var c = new AdkCompany(With(T(AdkTables.TaxReductionOrder, "0:D 1:C13 2:C30",
                 "7|19800101-1234|Anna", "8|19800101-1234|Anna Annan", "8|19700101-9999|Olle"), "key", "0 1")))
@@ -43,6 +43,9 @@ namespace Calsato.Tests.Part001
                 h.AddOrUpdate(7, new[] { new RutRotCache { OrgNo = "19800101-1234", Name = "Anna Andersson" }, new RutRotCache { OrgNo = "19900101-5678", Name = "Bo" } });
                 Assert.Equal(new[] { "Anna Andersson", "Bo" }, h.Get(7).Select(p => p.Name));
                 Assert.Equal(new[] { "Anna Annan", "Olle" }, h.Get(8).Select(p => p.Name));
+                h.Set(8, new[] { new RutRotCache { OrgNo = "19700101-9999", Name = "Olle" } });
+                Assert.Equal(new[] { "Olle" }, h.Get(8).Select(p => p.Name));
+                Assert.Equal(new[] { "Anna Andersson", "Bo" }, h.Get(7).Select(p => p.Name));
             }
         }
 
@@ -80,7 +83,7 @@ namespace Calsato.Tests.Part001
         }
 
         [Fact]
-        public void Connection_strings_come_from_Ftg_ini()
+        public void Connection_strings_come_from_Ftg_ini_and_the_sql_settings()
         {
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "adkini-" + Guid.NewGuid().ToString("N"))).FullName;
             var ini = Path.Combine(dir, "Ftg.ini");
@@ -103,6 +106,8 @@ namespace Calsato.Tests.Part001
             {
                 Directory.Delete(dir, true);
             }
+            using (var adk = new AdkUtils(new SqlSettings { Username = "sa", Password = "hemligt", Database = "F0001" }))
+                Assert.Contains(";user id=sa;password=hemligt;database=F0001;", adk.SQLSettings.CreateConnectionString());
         }
     }
 }

@@ -989,8 +989,7 @@ namespace BELNOLIO.Adk
             }
         }
         /// <summary>
-        /// With trusted connection the user id and password are left out. The password comes from
-        /// passwordplain, not the Password property. Example: "server=S;user
+        /// With trusted connection the user id and password are left out. Example: "server=S;user
         /// id=u;password=p;database=D;Trusted_Connection=No;connection timeout=30".
         /// </summary>
         public string CreateConnectionString()
@@ -1000,7 +999,7 @@ namespace BELNOLIO.Adk
             if (!useTrustedConnection)
             {
                 sb.Append(string.Format(";user id={0:s}", username));
-                sb.Append(string.Format(";password={0:s}", passwordplain));
+                sb.Append(string.Format(";password={0:s}", Password));
             }
             sb.Append(string.Format(";database={0:s}", database));
             sb.Append(string.Format(";Trusted_Connection={0:s}", useTrustedConnection ? "SSPI" : "No"));

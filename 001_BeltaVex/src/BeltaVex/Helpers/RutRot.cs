@@ -97,7 +97,7 @@ namespace BeltaVex.Helpers
 
         /// <summary>
         /// Persons stored for the document but absent from the given list, compared by OrgNo, are
-        /// picked out here.
+        /// deleted.
         /// </summary>
         public void RemoveNonExisting(long document, RutRotCache[] persons)
         {
@@ -111,6 +111,8 @@ namespace BeltaVex.Helpers
                         model.AdkSortOrder = ADK_SORT_ORDER.ADK_SORT_ORDER_227;
                         model.Document_connection_number = document;
                         model.Personal_identity_number = cur.OrgNo;
+                        if (model.AdkNavFind(cur.OrgNo, true))
+                            model.DeleteAndForget();
                     }
                 }
             }
