@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using BELNOLIO.Adk;
+using BELNOLIO.Logging;
 using Calsato.DataTypes;
 using Calsato.Helpers;
 using Calsato.UserControls;
@@ -115,7 +117,9 @@ namespace Calsato.Tests.Part006_Settings
         public void SettingsControls_BindTheModel()
         {
             var company = Company("ctl");
-            var profile = new Profile { CompanyPath = company, Name = "Gamma AB" };
+            new XElement("company", new XElement("table", new XAttribute("db", 27), new XAttribute("fields", "0:C50:FTGNAMN"),
+                new XElement("r", new XAttribute("f0", "Testbolaget AB")))).Save(Path.Combine(company, "AdkStub.xml"));
+            var profile = new Profile { CompanyPath = company, CommonFiles = company, Name = "Gamma AB" };
             Globals.Instance.Load();
             Globals.Instance.Settings.CompanyPath = @"C:\Visma\Ftg";
             using (var form = new Form())
@@ -143,6 +147,24 @@ namespace Calsato.Tests.Part006_Settings
                 testSql.Invoke(profileControl, new object[] { Find<Button>(profileControl, "buttonTESTSQL"), EventArgs.Empty });
                 Assert.StartsWith($"Provider=VFPOLEDB.1;Data Source=\"{company}\"", EnvInfo.Items["ODBC"]);
                 Assert.NotEqual(string.Empty, Find<TextBox>(profileControl, "tbSQLResult").Text);
+
+                // "Hämta namn" reads the company name; each connection's log category is closed again.
+                var logTree = new LogTree();
+                form.Controls.Add(logTree);
+                try
+                {
+                    var getName = typeof(ProfileControl).GetMethod("BtnTestConnection_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    getName.Invoke(profileControl, new object[] { null, EventArgs.Empty });
+                    getName.Invoke(profileControl, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("Testbolaget AB", profile.Name);
+                    var nodes = Find<TreeView>(logTree, "treeView1").Nodes.Cast<TreeNode>();
+                    Assert.Equal(new[] { "Ansluter till Visma Administration", "Ansluter till Visma Administration" }, nodes.Select(n => n.Text));
+                }
+                finally
+                {
+                    // The tree stays subscribed to the singleton: later tests get a fresh controller.
+                    typeof(LogController).GetField("ctrl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                }
             }
         }
     }

@@ -66,7 +66,7 @@ namespace Calsato.UserControls
                     {
                         // Disconnecting in finally runs after a failed connect or name lookup too,
                         // before the using block disposes.
-                        adkUtils.DisconnectAdk();
+                        AdminController.DisconnectFromAdk(adkUtils);
                     }
                 }
 
