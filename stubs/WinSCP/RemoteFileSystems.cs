@@ -153,8 +153,11 @@ namespace WinSCP
 
         public List<RemoteFileInfo> List(string directory)
         {
+            var path = string.IsNullOrEmpty(directory) ? client.GetWorkingDirectory() : directory;
+            if (!client.DirectoryExists(path))
+                throw new SessionRemoteException($"Folder '{path}' does not exist.");
             var list = new List<RemoteFileInfo> { new RemoteFileInfo { Name = "..", FullName = "..", IsDirectory = true } };
-            list.AddRange(client.GetListing(string.IsNullOrEmpty(directory) ? client.GetWorkingDirectory() : directory)
+            list.AddRange(client.GetListing(path)
                 .Select(f => new RemoteFileInfo { Name = f.Name, FullName = f.FullName, IsDirectory = f.Type == FtpObjectType.Directory }));
             return list;
         }

@@ -63,6 +63,11 @@ namespace Calsato.Tests.Part002_003
             new SFTPHelper { Settings = config, LocalStorageFolder = fetched }.GetFiles();
             Assert.Equal("<betalning/>", File.ReadAllText(Path.Combine(fetched, name)));
             Assert.False(File.Exists(Path.Combine(ftp.Home, "in", name)));
+
+            // A missing remote folder is an error, as over SFTP.
+            config.Folder = ftp.Home + "/saknas";
+            config.FileMask = "*.xml";
+            Assert.Contains("saknas", Assert.ThrowsAny<Exception>(() => new SFTPHelper { Settings = config, LocalStorageFolder = fetched }.GetFiles()).Message);
         }
     }
 }
