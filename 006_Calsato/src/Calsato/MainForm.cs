@@ -203,18 +203,27 @@ namespace Calsato
         }
 
         /// <summary>
-        /// Imports each file on its own: an imported file leaves the unprocessed folder; a file that
-        /// fails is logged and stays there for the next run. Returns the files that failed.
+        /// Imports each file on its own: an imported file moves to the processed folder, and a file
+        /// fetched again unchanged is dropped without a second import; a file that fails is logged and
+        /// stays in the unprocessed folder for the next run. Returns the files that failed.
         /// </summary>
         private static string[] Import(IEnumerable<string> files, Action<string> import)
         {
             var failed = new List<string>();
+            var processed = FilesystemHelper.GetImportFolder(FilesystemHelper.ImportWorkFolders.Behandlade);
             foreach (var file in files)
             {
+                var done = Path.Combine(processed, Path.GetFileName(file));
+                if (File.Exists(done) && File.ReadAllBytes(done).SequenceEqual(File.ReadAllBytes(file)))
+                {
+                    File.Delete(file);
+                    continue;
+                }
                 try
                 {
                     import(file);
-                    File.Delete(file);
+                    File.Delete(done);
+                    File.Move(file, done);
                 }
                 catch (Exception ex)
                 {

@@ -29,24 +29,31 @@ namespace Calsato.Tests.Part006_Start
         /// The /autorun work (what the dispatch runs once the licence check has passed): the fetched
         /// payment and customer-payment files are paid into the company file by file. A bad file is
         /// left in the unprocessed folder for the next run without stopping the others, an imported
-        /// file leaves it, so a file delivered again under the same name is imported again.
+        /// file moves to the processed folder. The files stay on the server (RemoveFiles unset), so
+        /// the second run fetches them again: only bet_2.xml, delivered again with new content, is
+        /// imported again.
         /// </summary>
         [Fact]
         public void RunAutomated_ImportsEachFetchedFileOnce_AndKeepsTheFailedOnes()
         {
             var profile = company.Profile;
             profile.Name = "autorun-" + Guid.NewGuid().ToString("N");
-            Put("bet_1bad.xml", "101", "x", "2026-05-01");
-            Put("bet_2.xml", "101", "11", "2026-05-01");
-            Put("kund_auto.xml", "101", "12", "2026-05-02", "PG");
+            profile.SFTPPayments.RemoveFiles = profile.SFTPCustomerPayments.RemoveFiles = null;
+            var names = new[] { "bet_1bad.xml", "bet_2.xml", "kund_auto.xml" };
+            Put(names[0], "101", "x", "2026-05-01");
+            Put(names[1], "101", "11", "2026-05-01");
+            Put(names[2], "101", "12", "2026-05-02", "PG");
             try
             {
                 MainForm.RunAutomated(profile);
-                Put("bet_2.xml", "101", "22", "2026-05-03");
+                Put(names[1], "101", "22", "2026-05-03");
                 MainForm.RunAutomated(profile);
             }
             finally
             {
+                profile.SFTPPayments.RemoveFiles = profile.SFTPCustomerPayments.RemoveFiles = true;
+                foreach (var name in names)
+                    File.Delete(Path.Combine(company.Sshd.Home, "in", name));
                 AdminController.ConnectToAdk(company.Company.Utils, company.Folder, company.Folder, null, null);
             }
 
@@ -55,6 +62,7 @@ namespace Calsato.Tests.Part006_Start
                 (101L, new DateTime(2026, 5, 3), "BG", 22.0) }, paid);
             var folder = Path.Combine(Globals.GetProfileFolder(), profile.Name);
             Assert.Equal(new[] { "bet_1bad.xml" }, Directory.GetFiles(Path.Combine(folder, "Obehandlade")).Select(Path.GetFileName));
+            Assert.Equal(names.Skip(1), Directory.GetFiles(Path.Combine(folder, "Behandlade")).Select(Path.GetFileName).OrderBy(n => n));
             Directory.Delete(folder, true);
         }
 

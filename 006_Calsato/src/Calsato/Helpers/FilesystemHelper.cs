@@ -11,7 +11,9 @@ namespace Calsato.Helpers
         public enum ImportWorkFolders
         {
             /// <summary>Fetched files not yet imported.</summary>
-            Obehandlade
+            Obehandlade,
+            /// <summary>Files already imported.</summary>
+            Behandlade
         }
 
         private static string workfolder;
