@@ -120,7 +120,10 @@ namespace Belnolio.BackOffice.Client.Updater.Helpers
                     process.StartInfo.UseShellExecute = true;
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.Start();
-                    process.WaitForExit(this.WaitTime);
+                    if (!process.WaitForExit(this.WaitTime))
+                    {
+                        throw new Exception("Utility did not exit within the wait time");
+                    }
 
                     if (process.ExitCode != 0)
                     {
