@@ -13,7 +13,7 @@ namespace Belnolio.BackOffice.Client.Updater.Client
     {
         public async Task<LatestClientVersionResponse> GetLatestClientVersion(string applicationName, string basePath = "https://external.example")
         {
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
             var httpResponseMessage = await httpClient.GetAsync(new Uri(new Uri(basePath), $"api/v1/application/{applicationName}/latest-version"))
                 .ConfigureAwait(false);
 
@@ -32,7 +32,7 @@ namespace Belnolio.BackOffice.Client.Updater.Client
             Guid secret,
             string basePath = "https://external.example")
         {
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
             var jsonContent = new StringContent(JsonConvert.SerializeObject(latestClientVersionRequest), Encoding.UTF8, "application/json");
             var tokenService = new TokenService();
             var token = await tokenService.GetTokenFromBackOfficeAsync(organizationNumber, 
@@ -55,7 +55,7 @@ namespace Belnolio.BackOffice.Client.Updater.Client
 
         public async Task<System.IO.Stream> DownloadFile(string uri)
         {
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
             var response = await httpClient.GetAsync(new Uri(uri))
                 .ConfigureAwait(false);
             if (response.StatusCode == HttpStatusCode.OK)
