@@ -23,6 +23,10 @@ namespace Belnolio.BackOffice.Client.Token
             }), Encoding.UTF8, "application/json");
 
             var response = await _httpClient.PostAsync(new Uri(new Uri(basePath), $"api/v1/auth/token"), jsonContent).ConfigureAwait(false);
+            if (!response.IsSuccessStatusCode)
+            {
+                return null;
+            }
 
             return JsonConvert.DeserializeObject<TokenResponse>(await response.Content?.ReadAsStringAsync()).Token;
         }
