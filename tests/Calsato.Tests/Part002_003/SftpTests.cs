@@ -54,6 +54,16 @@ namespace Calsato.Tests.Part002_003
 
         static string[] Names(string dir) => Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray();
 
+        static System.Collections.Generic.List<string> ErrorsOf(Action action)
+        {
+            var errors = new System.Collections.Generic.List<string>();
+            EventHandler<BELNOLIO.Logging.EventLog.ItemErrorEventArgs> onError = (s, e) => errors.Add(e.ErrorMessage);
+            LogController.Instance.OnItemError += onError;
+            try { action(); }
+            finally { LogController.Instance.OnItemError -= onError; }
+            return errors;
+        }
+
         [Fact]
         public void GetFiles_WildcardMode_FetchesMatchingFilesAndRemovesThem()
         {
@@ -69,6 +79,10 @@ namespace Calsato.Tests.Part002_003
             Assert.Equal("content of w1.xml", File.ReadAllText(Path.Combine(local, "w1.xml")));
             Assert.False(File.Exists(Path.Combine(sshd.Home, "in", "w1.xml")));
             Assert.True(File.Exists(Path.Combine(sshd.Home, "in", "w3.txt")));
+
+            // A configured file that is not on the server is a failed download, and is logged.
+            config.FileMask = "w4.xml";
+            Assert.Contains(ErrorsOf(() => new SFTPHelper { Settings = config, LocalStorageFolder = local }.GetFiles()), e => e.Contains("w4.xml"));
         }
 
         [Fact]
@@ -85,6 +99,11 @@ namespace Calsato.Tests.Part002_003
 
             Assert.Equal(new[] { "l1.xml", "l2.xml.bak" }, Names(local));
             Assert.True(File.Exists(Path.Combine(sshd.Home, "in", "l1.xml")));
+
+            // A file the login may not read fails to download, and is logged.
+            SshdFixture.Run("chmod", "000 " + Path.Combine(sshd.Home, "in", "l1.xml"));
+            config.LocalDestFolder = sshd.NewLocalFolder();
+            Assert.Contains(ErrorsOf(() => new SFTPHelper { Settings = config, LocalStorageFolder = local }.GetFiles()), e => e.Contains("l1.xml"));
         }
 
         [Fact]

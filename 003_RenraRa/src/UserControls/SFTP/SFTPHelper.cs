@@ -88,14 +88,19 @@ namespace RenraRa.UserControls.SFTP
 
                         if (!remoteDirectoryInfos.IsSuccess)
                         {
-                            // Only the first failure is reported, and only when it carries an
-                            // inner exception. Other failures leave no log entry here.
+                            // Only the first failure is reported: with its inner exception's
+                            // message when it carries one, otherwise with its own message.
                             if (remoteDirectoryInfos.Failures.Count() > 0)
                             {
                                 if (remoteDirectoryInfos.Failures.First().InnerException != null)
                                 {
                                     LogController.Instance.ItemError($"Misslyckades att hämta fil: {remoteDirectoryInfos.Failures.First().InnerException.Message}");
                                     logger.Error($"{remoteDirectoryInfos.Failures.First().InnerException.Message}");
+                                }
+                                else
+                                {
+                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {remoteDirectoryInfos.Failures.First().Message}");
+                                    logger.Error($"{remoteDirectoryInfos.Failures.First().Message}");
                                 }
                             }
                         }
@@ -152,6 +157,8 @@ namespace RenraRa.UserControls.SFTP
 
                                 if (remoteDirectoryInfos.Failures.Count() > 0)
                                 {
+                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {remoteDirectoryInfos.Failures.First().Message}");
+                                    logger.Error($"{remoteDirectoryInfos.Failures.First().Message}");
                                     Console.WriteLine(remoteDirectoryInfos.Failures.First().Message);
                                     if (remoteDirectoryInfos.Failures.First().InnerException != null)
                                     {
