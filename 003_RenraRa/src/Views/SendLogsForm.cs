@@ -118,12 +118,12 @@ public partial class SendLogsForm : Form
             ZipFile.CreateFromDirectory(logFilesPath, zipFile.FullName, CompressionLevel.Fastest, false);
 
             // Send file to API
-            var content = new StreamContent(File.Open(zipFile.FullName, FileMode.Open));
+            using var content = new StreamContent(File.Open(zipFile.FullName, FileMode.Open));
             content.Headers.Add("Content-Type", "application/octet-stream");
-            var httpClient = new HttpClient { BaseAddress = new Uri(baseUrl) };
-            // A null message is sent as an empty string, and the message is escaped for the query
-            // string.
-            var response = httpClient.PostAsync("api/log?fileName=" + zipFile.Name + "&message=" + Uri.EscapeDataString(message ?? ""), content).Result;
+            using var httpClient = new HttpClient { BaseAddress = new Uri(baseUrl) };
+            // A null message is sent as an empty string, and the file name and message are escaped
+            // for the query string.
+            using var response = httpClient.PostAsync("api/log?fileName=" + Uri.EscapeDataString(zipFile.Name) + "&message=" + Uri.EscapeDataString(message ?? ""), content).Result;
             // Only status 200 counts as success; any other code, including other 2xx codes, is
             // treated as a failure.
             if (response.StatusCode != HttpStatusCode.OK)

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using BELNOLIO.Logging;
 using RenraRa.Views;
@@ -21,6 +23,13 @@ namespace Calsato.Tests.Part002_003
     {
         static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        [DllImport("libc")]
+        static extern int readlink(string path, byte[] buffer, int size);
+
+        /// <summary>The files this process holds open (Linux /proc).</summary>
+        static string[] OpenFiles() => Directory.GetFiles("/proc/self/fd")
+            .Select(fd => { var b = new byte[4096]; int n = readlink(fd, b, b.Length); return n > 0 ? Encoding.UTF8.GetString(b, 0, n) : ""; }).ToArray();
 
         [Theory]
         [InlineData(typeof(BELNOLIO.Logging.LogTree))]
@@ -114,14 +123,15 @@ namespace Calsato.Tests.Part002_003
             server.Start();
             try
             {
-                SendLogsForm.Send(server.Prefix, logs, "Calsato", "support@example.com", "Fel vid import");
+                SendLogsForm.Send(server.Prefix, logs, "Calsato", "support+loggar@example.com", "Fel vid import");
 
+                Assert.DoesNotContain(OpenFiles(), f => f.StartsWith(Path.Combine(root, "Calsato")));
                 var stored = Directory.GetFiles(server.LogsFolder, "*.zip").Single();
-                Assert.EndsWith("_Calsato_LogFiles_to_support@example.com.zip", stored);
+                Assert.EndsWith("_Calsato_LogFiles_to_support+loggar@example.com.zip", stored);
                 using (var zip = ZipFile.OpenRead(stored))
                     Assert.Equal(new[] { "Calsato.log", "Calsato.log.1" }, zip.Entries.Select(e => e.FullName).OrderBy(n => n));
                 Assert.Equal("Fel vid import", File.ReadAllText(stored + ".message.txt"));
-                Assert.False(File.Exists(Path.Combine(root, "Calsato", "Calsato_LogFiles_to_support@example.com.zip")));
+                Assert.False(File.Exists(Path.Combine(root, "Calsato", "Calsato_LogFiles_to_support+loggar@example.com.zip")));
 
                 Assert.Throws<ArgumentNullException>(() => SendLogsForm.Send(server.Prefix, logs, " ", "support@example.com"));
                 server.Dispose();
