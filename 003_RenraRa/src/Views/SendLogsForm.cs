@@ -52,7 +52,7 @@ public partial class SendLogsForm : Form
             TBLogFiles.Text = folderBrowserDialog1.SelectedPath;
             // Program name defaults to the folder above the selected one, e.g. C:\App\Logs gives
             // App.
-            TBProgramName.Text = Directory.GetParent(TBLogFiles.Text).Name;
+            TBProgramName.Text = Directory.GetParent(TBLogFiles.Text)?.Name;
             TBProgramName.Focus();
         }
     }
@@ -103,7 +103,7 @@ public partial class SendLogsForm : Form
             throw new ArgumentNullException();
         }
 
-        var zipFile = new FileInfo(Path.Combine(Directory.GetParent(logFilesPath)!.FullName, programName + "_LogFiles_to_" + emailReceiver + ".zip"));
+        var zipFile = new FileInfo(Path.Combine(new DirectoryInfo(logFilesPath).Parent!.FullName, programName + "_LogFiles_to_" + emailReceiver + ".zip"));
 
         try
         {
