@@ -211,6 +211,7 @@ namespace RenraRa.UserControls.Log {
 
         private void Button1_Click(object sender, EventArgs e) {
             this.treeView1.Nodes.Clear();
+            this.parentnode = null;
         }
 
         private void Button2_Click(object sender, EventArgs e) {
