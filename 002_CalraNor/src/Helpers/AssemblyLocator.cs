@@ -1,5 +1,6 @@
 using BELNOLIO.Logging;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -9,7 +10,7 @@ namespace CalraNor.Helpers
 {
     public static class AssemblyLocator
     {
-        static Dictionary<string, Assembly> assemblies;
+        static ConcurrentDictionary<string, Assembly> assemblies;
         private static string _adkDllPath;
         private static string _programPath;
         private static string _vismaInstallationPath;
@@ -19,7 +20,7 @@ namespace CalraNor.Helpers
         /// </summary>
         public static void Init(string adkDllPath, string programPath, string vismaInstallationPath)
         {
-            assemblies = new Dictionary<string, Assembly>();
+            assemblies = new ConcurrentDictionary<string, Assembly>();
             _adkDllPath = adkDllPath;
             _programPath = programPath;
             _vismaInstallationPath = vismaInstallationPath;

@@ -20,7 +20,7 @@ namespace CalraNor.Helpers
             String description = value.ToString();
             FieldInfo fieldInfo = value.GetType().GetField(description);
             DescriptionAttribute[] attributes =
-                (DescriptionAttribute[])fieldInfo.GetCustomAttributes(
+                (DescriptionAttribute[])fieldInfo?.GetCustomAttributes(
                     typeof(DescriptionAttribute),
                     false);
 

@@ -12,7 +12,7 @@ namespace CalraNor.Helpers
         /// </summary>
         public static void Stop(string servicename)
         {
-            ServiceController controller = new ServiceController();
+            using ServiceController controller = new ServiceController();
             controller.ServiceName = servicename;
             try
             {
@@ -34,7 +34,7 @@ namespace CalraNor.Helpers
         /// </summary>
         public static void Start(string servicename)
         {
-            ServiceController controller = new ServiceController(servicename);
+            using ServiceController controller = new ServiceController(servicename);
             try
             {
                 TimeSpan span = new TimeSpan(0, 0, 30);

@@ -50,7 +50,7 @@ namespace CalraNor.Helpers
         {
             FileInfo fileInfo = new FileInfo(fileName);
 
-            PrintQueue queue = GetPrintQueue(printerName);
+            using PrintQueue queue = GetPrintQueue(printerName);
 
             using (StreamReader xpsReader = new StreamReader(fileName))
             {

@@ -14,7 +14,7 @@ namespace CalraNor.Helpers
             {
                 throw new System.ArgumentNullException("String must not be null");
             }
-            Process process = new Process
+            using Process process = new Process
             {
                 StartInfo = { FileName = str, UseShellExecute = true }
             };
