@@ -52,7 +52,7 @@ public partial class SendLogsForm : Form
             TBLogFiles.Text = folderBrowserDialog1.SelectedPath;
             // Program name defaults to the folder above the selected one, e.g. C:\App\Logs gives
             // App.
-            TBProgramName.Text = Directory.GetParent(TBLogFiles.Text).Name;
+            TBProgramName.Text = Directory.GetParent(TBLogFiles.Text)?.Name;
             TBProgramName.Focus();
         }
     }
@@ -103,7 +103,7 @@ public partial class SendLogsForm : Form
             throw new ArgumentNullException();
         }
 
-        var zipFile = new FileInfo(Path.Combine(Directory.GetParent(logFilesPath)!.FullName, programName + "_LogFiles_to_" + emailReceiver + ".zip"));
+        var zipFile = new FileInfo(Path.Combine(new DirectoryInfo(logFilesPath).Parent!.FullName, programName + "_LogFiles_to_" + emailReceiver + ".zip"));
 
         try
         {
@@ -118,12 +118,12 @@ public partial class SendLogsForm : Form
             ZipFile.CreateFromDirectory(logFilesPath, zipFile.FullName, CompressionLevel.Fastest, false);
 
             // Send file to API
-            var content = new StreamContent(File.Open(zipFile.FullName, FileMode.Open));
+            using var content = new StreamContent(File.Open(zipFile.FullName, FileMode.Open));
             content.Headers.Add("Content-Type", "application/octet-stream");
-            var httpClient = new HttpClient { BaseAddress = new Uri(baseUrl) };
-            // A null message is sent as an empty string, and the message is escaped for the query
-            // string.
-            var response = httpClient.PostAsync("api/log?fileName=" + zipFile.Name + "&message=" + Uri.EscapeDataString(message ?? ""), content).Result;
+            using var httpClient = new HttpClient { BaseAddress = new Uri(baseUrl) };
+            // A null message is sent as an empty string, and the file name and message are escaped
+            // for the query string.
+            using var response = httpClient.PostAsync("api/log?fileName=" + Uri.EscapeDataString(zipFile.Name) + "&message=" + Uri.EscapeDataString(message ?? ""), content).Result;
             // Only status 200 counts as success; any other code, including other 2xx codes, is
             // treated as a failure.
             if (response.StatusCode != HttpStatusCode.OK)
