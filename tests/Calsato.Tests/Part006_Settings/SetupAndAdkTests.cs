@@ -99,6 +99,20 @@ namespace Calsato.Tests.Part006_Settings
                     new XElement("r", new XAttribute("f0", "25"), new XAttribute("f1", "12"), new XAttribute("f2", "6"), new XAttribute("f3", "0"))))
                 .Save(Path.Combine(company, "AdkStub.xml"));
 
+            // A connect to a wrong company path fails and leaves AdminController unconnected, so
+            // the next call, with the right path, connects.
+            Globals.Instance.Load();
+            var settings = Globals.Instance.Settings;
+            settings.CommonFiles = company;
+            settings.CompanyPath = Path.Combine(company, "saknas");
+            var admin = new AdminController();
+            Assert.ThrowsAny<Exception>(() => admin.ConnectToAdk());
+            Assert.False(admin.ConnectedToAdk);
+            settings.CompanyPath = company;
+            admin.ConnectToAdk();
+            Assert.True(admin.ConnectedToAdk);
+            admin.Dispose();
+
             using (var adk = new AdkUtils((SqlSettings)null))
             {
                 AdminController.ConnectToAdk(adk, company, company, null, null);

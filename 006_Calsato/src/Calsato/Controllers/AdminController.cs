@@ -54,12 +54,12 @@ namespace Calsato.Controllers
                 
                 // ADK
                 db = new AdkUtils((SqlSettings)null);
-                // If connecting throws, db stays set, so ConnectedToAdk reports true even though
-                // the connection failed.
+                // If connecting throws, db is cleared below, so a later call tries again.
                 ConnectToAdk(db);
             }
             catch (Exception ex)
             {
+                db = null;
                 LogController.Instance.ItemError($"ConnectToAdk(): {ex.Message}", ex);
                 throw;
             }
