@@ -79,6 +79,7 @@ namespace Calsato.Tests.Part006_Payments
                 Row(null, "40", "2026-04-02", "101"),
                 Row("101", "1", "2026-04-03", "0101"),      // key and number differ: skipped
                 Row("101", "x", "2026-04-03"),              // bad amount
+                Row("10x", "6", "2026-04-03"),              // not a number: logged, skipped
                 Row("104", "3", "2026-04-03"), Row("105", "4", "2026-04-03"), Row("999", "5", "2026-04-03"));
             var pc = new PaymentController();
             pc.Init_WithDateInterval(DateTime.Today.AddDays(-30));

@@ -233,24 +233,25 @@ namespace Calsato.Controllers
 
                     // Key takes precedence. When both Key and CUSTOMERPAYMENT_INVOICE_NUMBER are
                     // present they must be equal as strings, otherwise the row gets no invoice
-                    // number. For example, "00123" and "123" do not match.
+                    // number. For example, "00123" and "123" do not match. A value that is not
+                    // a number gives no invoice number either.
                     if (!string.IsNullOrEmpty(item.Key))
                     {
                         if (!string.IsNullOrWhiteSpace(item.CUSTOMERPAYMENT_INVOICE_NUMBER))
                         {
                             if (item.Key.Equals(item.CUSTOMERPAYMENT_INVOICE_NUMBER))
                             {
-                                invoiceNumber = Convert.ToInt64(item.Key);
+                                invoiceNumber = long.TryParse(item.Key, out var number) ? number : (long?)null;
                             }
                         }
                         else
                         {
-                            invoiceNumber = Convert.ToInt64(item.Key);
+                            invoiceNumber = long.TryParse(item.Key, out var number) ? number : (long?)null;
                         }
                     }
                     else if (!string.IsNullOrWhiteSpace(item.CUSTOMERPAYMENT_INVOICE_NUMBER))
                     {
-                        invoiceNumber = Convert.ToInt64(item.CUSTOMERPAYMENT_INVOICE_NUMBER);
+                        invoiceNumber = long.TryParse(item.CUSTOMERPAYMENT_INVOICE_NUMBER, out var number) ? number : (long?)null;
                     }
                     if (invoiceNumber != null)
                     {
