@@ -147,6 +147,10 @@ namespace Calsato.Tests.Part006_Settings
                 testSql.Invoke(profileControl, new object[] { Find<Button>(profileControl, "buttonTESTSQL"), EventArgs.Empty });
                 Assert.StartsWith($"Provider=VFPOLEDB.1;Data Source=\"{company}\"", EnvInfo.Items["ODBC"]);
                 Assert.NotEqual(string.Empty, Find<TextBox>(profileControl, "tbSQLResult").Text);
+                // A company path that does not exist is shown in the result box, as the other errors.
+                testSql = typeof(VismaSettingsControl).GetMethod("buttonTESTSQL_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                testSql.Invoke(vismaControl, new object[] { Find<Button>(vismaControl, "buttonTESTSQL"), EventArgs.Empty });
+                Assert.Contains(@"C:\Visma\Ftg", Find<TextBox>(vismaControl, "tbSQLResult").Text);
 
                 // "Hämta namn" reads the company name; each connection's log category is closed again.
                 var logTree = new LogTree();

@@ -152,9 +152,12 @@ namespace Calsato.UserControls
             try
             {
                 // Disabling blocks a second click while the blocking calls run. The finally below
-                // always re-enables it.
+                // always re-enables it. A green left by an earlier test goes, so only this test's
+                // success shows.
                 if (sender is Button)
                     (sender as Button).Enabled = false;
+                if (sender is Button)
+                    (sender as Button).ResetBackColor();
 
                 AdkUtils.InitDefaultSQLHelper(TBCompanyPath.Text, (IntegrationSqlAuthModes)CBSQLAuthMode.SelectedValue, TBSQLUsername.Text, TBSQLPassword.Text);
                 EnvInfo.Add("ODBC", AdkUtils.GetCurrentCompanyConnectionString(false));
@@ -168,6 +171,10 @@ namespace Calsato.UserControls
                 {
                     tbSQLResult.Text = ex.Message;
                 }
+            }
+            catch (Exception ex)
+            {
+                tbSQLResult.Text = ex.Message;
             }
             finally
             {

@@ -149,10 +149,12 @@ namespace Calsato.UserControls
             try
             {
                 if (sender is Button) (sender as Button).Enabled = false;
+                // A green left by an earlier test goes, so only this test's success shows.
+                if (sender is Button) (sender as Button).ResetBackColor();
 
                 // Reads the controls, not the settings. With no auth mode selected, SelectedValue
-                // is null and the cast throws. Setup errors escape this handler; only the name
-                // query's error goes to tbSQLResult.
+                // is null and the cast throws. Setup errors and the name query's error both go to
+                // tbSQLResult.
                 AdkUtils.InitDefaultSQLHelper(
                   TBCompanyPath.Text,
                   (IntegrationSqlAuthModes)(CBSQLAuthMode.SelectedValue),
@@ -175,6 +177,10 @@ namespace Calsato.UserControls
                 {
                     tbSQLResult.Text = exc.Message;
                 }
+            }
+            catch (Exception exc)
+            {
+                tbSQLResult.Text = exc.Message;
             }
             finally
             {
