@@ -132,6 +132,18 @@ namespace Calsato.Tests.Part006_Settings
         }
 
         [Fact]
+        public void UnpackerHelper_UnPack_GivesTheUnpackerEachPathWhole()
+        {
+            var work = NewFolder("upp packning");
+            var unpacker = Path.Combine(work, "innounp");
+            File.WriteAllText(unpacker, "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"$0.args\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + unpacker + "\"").WaitForExit(); // a Windows unpacker needs no such bit
+            var setup = Path.Combine(work, "Calsato setup.exe");
+            new BELNOLIO.WebUpdating.UnpackerHelper { WorkFolder = work, Unpacker = unpacker }.UnPack(setup);
+            Assert.Equal(new[] { "-x", "-y", "-d" + work, setup }, File.ReadAllLines(unpacker + ".args"));
+        }
+
+        [Fact]
         public void AdminDocumentTypes_CodesReadBack()
         {
             foreach (AdminDocumentTypes.DocType t in Enum.GetValues(typeof(AdminDocumentTypes.DocType)))

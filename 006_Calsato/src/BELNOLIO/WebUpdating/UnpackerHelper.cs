@@ -32,7 +32,7 @@ namespace BELNOLIO.WebUpdating
 
 		private string GetCommandString(string workfolder, string setupfile)
 		{
-			return string.Format(" -x -y -d{0:s} {1:s}", workfolder, setupfile);
+			return string.Format(" -x -y -d\"{0:s}\" \"{1:s}\"", workfolder, setupfile);
 		}
 
         private static string GetNameFor(InternalFiles file)
@@ -128,7 +128,11 @@ namespace BELNOLIO.WebUpdating
 					// Start the process
 					p.Start();
 					LogController.Instance.ItemDebug("Executed unpacker");
-					p.WaitForExit(WaitTime);
+					if (!p.WaitForExit(WaitTime))
+					{
+						p.Kill();
+						throw new Exception(string.Format("Utility did not exit within {0:d} ms", WaitTime));
+					}
 					if (0 != p.ExitCode)
 						throw new Exception(string.Format("Incorrect exitcode from utility {0:d}", p.ExitCode));
 					// Log
