@@ -11,7 +11,7 @@ namespace BELNOLIO.WebUpdating.Modelsw
         }
 
         List<string> neverOverWrites = new List<string>();
-        public List<string> alwaysbackup = new List<string>();
+        List<string> alwaysbackup = new List<string>();
 
         public List<string> AlwaysBackup
         {
