@@ -231,6 +231,8 @@ namespace BELNOLIO.Logging
         {
 
             treeView1.Nodes.Clear();
+            // New nodes go to the root again, not under a category that was cleared away.
+            parentnode = null;
         }
 
         /// <summary>
@@ -240,7 +242,8 @@ namespace BELNOLIO.Logging
         {
             try
             {
-                foreach (TreeNode node in treeView1.Nodes)
+                // A copy of the list is walked, as ContainsError can remove the node.
+                foreach (TreeNode node in new System.Collections.ArrayList(treeView1.Nodes))
                 {
                     ContainsError(node);
                 }
@@ -254,7 +257,7 @@ namespace BELNOLIO.Logging
         {
             if (node.Nodes.Count != 0)
             {
-                foreach (TreeNode childnode in node.Nodes)
+                foreach (TreeNode childnode in new System.Collections.ArrayList(node.Nodes))
                 {
                     ContainsError(childnode);
                 }
