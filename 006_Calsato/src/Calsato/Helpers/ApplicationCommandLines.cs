@@ -19,10 +19,10 @@ namespace Calsato.Helpers
 		}
 		public class CommandEventArgs : EventArgs
 		{
-			private ApplicationCommandLines Command
+			public ApplicationCommandLines Command
 			{
 				get;
-				set;
+				private set;
 			}
 			public CommandEventArgs(ApplicationCommandLines item)
 			{

@@ -45,9 +45,9 @@ namespace Calsato.Models
 					{
 						invoice.CCountryPlain = "";
 					}
-					else if (invoice.CountryPlain == "SE")
+					else if (invoice.CCountryPlain == "SE")
 					{
-						invoice.CCountryCode = "";
+						invoice.CCountryPlain = "";
 					}
 					if (invoice.CountryPlain == "SWEDEN")
 					{
@@ -134,9 +134,9 @@ namespace Calsato.Models
 					{
 						invoice.CCountryPlain = "";
 					}
-					else if (invoice.CountryPlain == "SE")
+					else if (invoice.CCountryPlain == "SE")
 					{
-						invoice.CCountryCode = "";
+						invoice.CCountryPlain = "";
 					}
 					if (invoice.CountryPlain == "SWEDEN")
 					{

@@ -16,12 +16,15 @@ namespace Calsato.UserControls
         {
             try
             {
-                // Adds a new default Profile; a throw from AddProfile is caught here and nothing
-                // is shown or logged.
+                // Adds a new default Profile; a throw from AddProfile is caught here, logged and
+                // shown.
                 Globals.Instance.AddProfile(new Profile());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                var msg = "Profilen kunde inte läggas till: " + ex.Message;
+                LogController.Instance.ItemError(msg, ex);
+                MessageBox.Show(msg, "Fel", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
