@@ -18,6 +18,6 @@ namespace CalraNor.Models.Modelsw
             set { alwaysbackup = value; }
         }
         List<string> neverOverWrites = new List<string>();
-        public List<string> alwaysbackup = new List<string>();
+        List<string> alwaysbackup = new List<string>();
     }
 }
