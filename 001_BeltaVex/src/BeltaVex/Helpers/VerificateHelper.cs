@@ -24,7 +24,7 @@ namespace BeltaVex.Helpers
         public VerificateHelper() { }
 
         /// <summary>
-        /// Alla verifikationsrader upp till och med detta datum.
+        /// Bokföringsårets verifikationsrader upp till och med detta datum.
         /// </summary>
         public VerificateTransaction[] Transactions { get; private set; }
 
@@ -91,7 +91,7 @@ namespace BeltaVex.Helpers
         }
 
         /// <summary>
-        /// Alla verifikationsrader fram till och med angivet datum
+        /// Verifikationsraderna i datumets bokföringsår fram till och med angivet datum
         /// </summary>
         /// <param name="date"></param>
         /// <returns></returns>
@@ -104,17 +104,18 @@ namespace BeltaVex.Helpers
             using (var bookingyear = new BELNOLIO.Adk.Models.BookingYear())
                 bookingyear.GetAll().Where(w => w.Id == yearstr).Single();
 
-            // No year filter: every definitive, non-struck row up to the date is read, over all
-            // booking years.
-            var query = "select * from verrad where definitiv=1 and struken = 0 and ( datum <= ? )";
+            // Only the date's booking year is read: earlier years are in the accounts' starting
+            // balance already.
+            var query = "select * from verrad where aar_id = ? and definitiv=1 and struken = 0 and ( datum <= ? )";
 
             var t = new DataTable();
             using (var db = AdkUtils.GetSQLHelper(true))
             using (var command = new OleDbCommand(query, db.Connection))
             {
                 var parameters = new List<OleDbParameter>();
-                // OleDb parameters are bound by position, so the name is not used; the single ?
-                // receives the date.
+                // OleDb parameters are bound by position, so the name is not used; the order must
+                // follow the ? marks, year, date.
+                parameters.Add(new OleDbParameter("p1", yearstr));
                 parameters.Add(new OleDbParameter("p3", date));
 
                 if (parameters.Count > 0) command.Parameters.AddRange(parameters.ToArray());
