@@ -156,6 +156,18 @@ namespace Calsato.Tests.Part001
                     p.LoadRows();
                     Assert.Equal(new[] { "A1", "B2" }, p.Rows.Select(r => r.Article_nr));
                     Assert.Equal(3, p.Rows[0].Quantity);
+                    // Growing a stored package keeps its rows.
+                    p.AddRows(1);
+                    p.LoadRows();
+                    p.Rows[2].Article_nr = "C3";
+                    p.UpdateRecord();
+                }
+                using (var p = new PackageModel())
+                {
+                    Assert.True(p.AdkNavFindKolli(500, 1));
+                    p.LoadRows();
+                    Assert.Equal(new[] { "A1", "B2", "C3" }, p.Rows.Select(r => r.Article_nr));
+                    Assert.Equal(3, p.Rows[0].Quantity);
                 }
             }
         }

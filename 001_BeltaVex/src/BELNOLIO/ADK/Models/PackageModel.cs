@@ -18,14 +18,30 @@ namespace BELNOLIO.Adk.Models
         public PackageRowModel[] Rows { get; set; }
 
         /// <summary>
-        /// Grows the child row block by i rows. A new block is created for the total row count, and
-        /// its pointer replaces the old one in the header.
+        /// Grows the child row block by i rows. A new block is created for the total row count, the
+        /// existing rows are copied into its first rows, and its pointer replaces the old one in the
+        /// header.
         /// </summary>
         public void AddRows(int i)
         {
             int newNrows = Nrows + i;
 
             int newDataRowPtr = AdkCreateDataRow(GetAdkDBFor(AdkTables.KolliRows), newNrows);
+
+            for (int r = 0; r < newNrows - i; r++)
+            {
+                AdkHelper.HandleError(AdkGetRowData(adkstruct, r, out int oldRow));
+                int newRow = AdkGetDataRow(newDataRowPtr, r);
+                for (int f = (int)eTableKolliRad.eKolliRadNr; f <= (int)eTableKolliRad.eKolliRow_OrderRadnr; f++)
+                {
+                    ADK_FIELD_TYPE type = ADK_FIELD_TYPE.ADK_FIELD_UNDEF;
+                    AdkGetType(oldRow, f, ref type);
+                    if (type == ADK_FIELD_TYPE.ADK_FIELD_CHAR && AdkGetStr(oldRow, f, out string s).lRc == 0) AdkHelper.HandleError(AdkSetStr(newRow, f, s));
+                    if (type == ADK_FIELD_TYPE.ADK_FIELD_DOUBLE && AdkGetNumeric(oldRow, f, out double d).lRc == 0) AdkHelper.HandleError(AdkSetDouble(newRow, f, d));
+                    if (type == ADK_FIELD_TYPE.ADK_FIELD_BOOLEAN && AdkGetBool(oldRow, f, out bool b).lRc == 0) AdkHelper.HandleError(AdkSetBool(newRow, f, b));
+                    if (type == ADK_FIELD_TYPE.ADK_FIELD_TIME && AdkGetDate(oldRow, f, out DateTime? t).lRc == 0 && t.HasValue) AdkHelper.HandleError(AdkSetDate(newRow, f, t.Value));
+                }
+            }
 
             // Nrows is updated before the pointer is stored, so the header's row count matches the
             // block it points to. For example, with 3 rows and i=2, a 5-row block is created and
