@@ -97,6 +97,9 @@ namespace Calsato.Tests.Part001
                 Assert.True(AdkUtils.GetIsSqlVersion(dir));
                 Assert.Equal("Provider=SQLOLEDB.1;Password=pw;Persist Security Info=False;User ID=F0001_user1;Initial Catalog=F0001;Data Source=SRV\\SQL;",
                     AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.VismaUser, "user1", "pw", true));
+                var quoted = new System.Data.Common.DbConnectionStringBuilder
+                    { ConnectionString = AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.SQLUser, "sa", "p;w=1", true) };
+                Assert.Equal("p;w=1", quoted["Password"]);
                 Assert.Contains("Integrated Security=SSPI", AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.WindowsUser, skipTestConnection: true));
                 Assert.Throws<ArgumentException>(() => AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.SQLUser, " ", "pw", true));
                 Assert.Equal("Provider=SQLOLEDB.1;Password=dpw;Persist Security Info=False;User ID=dp;Initial Catalog=SPCSADM_COMMON;Data Source=SRV\\SQL;",

@@ -3,6 +3,7 @@ using BeltaVex.Adk;
 using BeltaVex.Helpers;
 using BELNOLIO.Helpers;
 using System;
+using System.Data.Common;
 using System.Data.OleDb;
 using System.IO;
 using System.Net;
@@ -428,10 +429,21 @@ namespace BELNOLIO.ODBC
 			}
 			else
 			{
-				connStr = string.Format(MSSQL_CREDENTIALS, server, database, user, password);
+				connStr = string.Format(MSSQL_CREDENTIALS, server, database, QuoteValue(user), QuoteValue(password));
 			}
 
 			return connStr;
+		}
+
+		/// <summary>
+		/// Quotes a value the way connection strings do when it holds ';', '=', a quote or a space,
+		/// so the password p;w is written as "p;w"; any other value is returned as it is.
+		/// </summary>
+		private static string QuoteValue(string value)
+		{
+			var sb = new StringBuilder();
+			DbConnectionStringBuilder.AppendKeyValuePair(sb, "v", value);
+			return sb.ToString().Substring(2);
 		}
 
 	}
