@@ -31,6 +31,7 @@ namespace BELNOLIO.Adk
                 SQLSettings.ConnectionTimeout = sqltemplate.ConnectionTimeout;
                 SQLSettings.Database = sqltemplate.Database;
                 SQLSettings.Password = sqltemplate.Password;
+                SQLSettings.Servername = sqltemplate.Servername;
                 SQLSettings.Username = sqltemplate.Username;
                 SQLSettings.UseTrustedConnection = sqltemplate.UseTrustedConnection;
             }
