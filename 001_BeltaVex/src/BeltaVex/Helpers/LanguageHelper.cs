@@ -19,16 +19,18 @@ namespace BeltaVex.Helpers
             using (ODBCHelper helper = AdkUtils.GetCommonFilesSQLHelper(true))
             {
                 // Positional OLE DB parameters: the order they are added in must match the three
-                // question marks.
-                OleDbCommand cmd = new OleDbCommand($"INSERT INTO[dbo].[SPRAK] (SPRAAKKOD ,BENAEMN, ISO) VALUES (?, ?, ? ) ", helper.Connection);
-                List<OleDbParameter> pars = new List<OleDbParameter>();
-                // The code is stored in upper case, so "sv" is saved as "SV".
-                pars.Add(new OleDbParameter("SPRAAKKOD", code.ToUpper()));
-                pars.Add(new OleDbParameter("BENAEMN", name));
-                // ISO is written as 1 or 0 rather than as a boolean.
-                pars.Add(new OleDbParameter("ISO", iso == true ? 1 : 0));
-                cmd.Parameters.AddRange(pars.ToArray());
-                cmd.ExecuteNonQuery();
+                // question marks. The table is named as GetAllBySQLAsTable names it.
+                using (OleDbCommand cmd = new OleDbCommand($"INSERT INTO {(AdkUtils.IsSqlVersion ? "[dbo].[SPRAK]" : "sprak")} (SPRAAKKOD ,BENAEMN, ISO) VALUES (?, ?, ? ) ", helper.Connection))
+                {
+                    List<OleDbParameter> pars = new List<OleDbParameter>();
+                    // The code is stored in upper case, so "sv" is saved as "SV".
+                    pars.Add(new OleDbParameter("SPRAAKKOD", code.ToUpper()));
+                    pars.Add(new OleDbParameter("BENAEMN", name));
+                    // ISO is written as 1 or 0 rather than as a boolean.
+                    pars.Add(new OleDbParameter("ISO", iso == true ? 1 : 0));
+                    cmd.Parameters.AddRange(pars.ToArray());
+                    cmd.ExecuteNonQuery();
+                }
             }
         }
         public static DataTable GetAllBySQLAsTable()
