@@ -1,9 +1,11 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using BELNOLIO.Adk;
+using BELNOLIO.Adk.Attributes;
 using BELNOLIO.Adk.Models;
 using BELNOLIO.Helpers.ODBC;
 using BELNOLIO.ODBC;
@@ -72,6 +74,19 @@ namespace Calsato.Tests.Part001
             }
         }
 
+        [AdminDBTableName("kund")]
+        public class CustomerRow
+        {
+            [AdminDBName("namn"), AdminDBTableName("adr")] public string Street { get; set; }
+            [AdminDBName("kundnr")] public string No { get; set; }
+        }
+
+        public class CustomerLM
+        {
+            [ConnectedField(typeof(CustomerRow), "Street")] public string Street { get; set; }
+            [ConnectedField(typeof(CustomerRow), "No")] public string No { get; set; }
+        }
+
         [Fact]
         public void Sql_text_is_built_from_the_model()
         {
@@ -80,6 +95,14 @@ namespace Calsato.Tests.Part001
             Assert.Contains("prisl", sql);
             Assert.EndsWith("from pris where 1=1  and grund = 1 ", sql);
             Assert.EndsWith(" where 1=1  and kundnr = ?  and doktyp = 'O'", typeof(Order).ToSQL("kundnr = ?"));
+            // A property's own table name holds for that property alone.
+            SQLFieldsHelper.BuildReflectionTypes(typeof(CustomerLM));
+            var t = new DataTable();
+            t.Columns.Add("adr_namn");
+            t.Columns.Add("kund_kundnr");
+            var lm = new CustomerLM();
+            SQLFieldsHelper.MapTableRowTo(t.Rows.Add("Gatan 1", "K1"), lm);
+            Assert.Equal(new[] { "Gatan 1", "K1" }, new[] { lm.Street, lm.No });
         }
 
         [Fact]

@@ -244,8 +244,7 @@ namespace BeltaVex.Helpers {
                     // with no usable columns still counts as done.
                     data.Add(childT, infc);
                     // The class-level table name is the default. A property-level table name
-                    // replaces it for that property and for every property after it in the
-                    // enumeration.
+                    // replaces it for that property only.
                     string tabbleNameDefault = string.Empty;
                     object[] attributes2 = childT.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
                     if (attributes2 != null && attributes2.Length > 0) {
@@ -269,21 +268,22 @@ namespace BeltaVex.Helpers {
                             }
                         }
 
+                        string tableName = tabbleNameDefault;
                         object[] attributes5 = property2.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
                         if (attributes5 != null && attributes5.Length != 0) {
                             AdminDBTableNameAttribute adbtAttrib = (AdminDBTableNameAttribute)attributes5[0];
                             if (!string.IsNullOrWhiteSpace(adbtAttrib.TableName)) {
-                                tabbleNameDefault = adbtAttrib.TableName;
+                                tableName = adbtAttrib.TableName;
                             }
                         }
 
                         AdminDBNameAttribute adbnAttrib = (AdminDBNameAttribute)attributes3[0];
                         // A property without a column name or a resolved table name is not mapped.
-                        if (string.IsNullOrWhiteSpace(adbnAttrib.DbName) || string.IsNullOrWhiteSpace(tabbleNameDefault)) {
+                        if (string.IsNullOrWhiteSpace(adbnAttrib.DbName) || string.IsNullOrWhiteSpace(tableName)) {
                             continue;
                         }
 
-                        infc.Add(new InfoSubContainer() { Table = tabbleNameDefault, FieldName = adbnAttrib.DbName, PropertyName = property2.Name });
+                        infc.Add(new InfoSubContainer() { Table = tableName, FieldName = adbnAttrib.DbName, PropertyName = property2.Name });
 
                     }
 
