@@ -18,7 +18,7 @@ namespace Calsato.Tests.Part001
         [Fact]
         public void Article_is_added_found_and_updated()
         {
-            using (var c = new AdkCompany(With(T(AdkTables.Article, "0:C20 1:C30 75:T", "B2|Mutter|"), "ts", "75")))
+            using (var c = new AdkCompany(With(T(AdkTables.Article, "0:C20 1:C30 75:T 76:c10", "B2|Mutter||"), "ts", "75")))
             {
                 using (var a = new Article { Number = "A1", Name = "Bult" })
                     a.AddRecord();
@@ -26,6 +26,8 @@ namespace Calsato.Tests.Part001
                 {
                     Assert.True(a.Get("A1"));
                     Assert.Equal("Bult", a.Name);
+                    Assert.False(a.IsReadOnly(1));
+                    Assert.True(a.IsReadOnly(76));
                     Assert.True(a.AsTimeStamp(75) > DateTime.Now.AddMinutes(-1));
                     a.Name = "Skruv";
                     a.UpdateRecord();

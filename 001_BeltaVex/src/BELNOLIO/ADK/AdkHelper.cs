@@ -69,7 +69,7 @@ namespace BELNOLIO.Adk
 
         public bool IsReadOnly(int columnPivot)
         {
-            return Api.AdkIsReadWrite(adkstruct, columnPivot);
+            return !Api.AdkIsReadWrite(adkstruct, columnPivot);
         }
         public static Double? AdkGetVatpercentOnArticle(string articleNo)
         {
