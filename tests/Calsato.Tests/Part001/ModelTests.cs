@@ -134,6 +134,36 @@ namespace Calsato.Tests.Part001
             Assert.Equal("7300000000002", lm.Eanloc);
         }
 
+        // Data structs the ADK stand-in holds (those not yet deleted).
+        static int LiveStructs() => ((System.Collections.IDictionary)typeof(AdkNet4Wrapper.Api)
+            .GetField("datas", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Count;
+
+        [Fact]
+        public void Order_rows_are_stored_and_read_into_a_table()
+        {
+            using (var c = new AdkCompany(With(T(AdkTables.Order, "0:D 103:D 104:D"), "rows", "3:103:104"), T(AdkTables.Orderrows, "0:D 1:C20")))
+            {
+                using (var o = new Order { Document_number = 7 })
+                {
+                    var rows = o.CreateRows(2, typeof(AdkHelper));
+                    rows.LoadRow(1);
+                    rows.SetAsString(1, "B2");
+                    o.StoreRows(rows);
+                    o.AddRecord();
+                }
+                using (var o = new Order())
+                {
+                    var dt = new AdkHelper(AdkTables.Orderrows).AsDataTable(true);
+                    Assert.True(o.AdkNavFirst());
+                    int structs = LiveStructs();
+                    o.LoadChildRowsToTable(dt);
+                    Assert.Equal(structs, LiveStructs());
+                    Assert.Equal(new object[] { "", "B2" }, dt.Rows.Cast<DataRow>().Select(r => r["Field 1"]));
+                    Assert.Equal("7", dt.Rows[1]["ChildKey"]);
+                }
+            }
+        }
+
         [Fact]
         public void Package_is_stored_with_rows_and_found_again()
         {

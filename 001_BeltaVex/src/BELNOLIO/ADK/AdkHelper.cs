@@ -986,7 +986,7 @@ namespace BELNOLIO.Adk
             {
                 for (int l = 0; l < rowc; l++)
                 {
-                    AdkHelper rows = new AdkHelper(GetChildTableFor(this.adktable));
+                    AdkHelper rows = new AdkHelper(GetChildTableFor(this.adktable), 0);
                     int check = 0;
                     HandleError(AdkNet4Wrapper.Api.AdkGetRowData(this.adkstruct, l, out check));
                     DataRow rng = rows.LoadRowToTable(dt, check);
