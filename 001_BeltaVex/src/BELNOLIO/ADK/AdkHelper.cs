@@ -634,7 +634,7 @@ namespace BELNOLIO.Adk
                         HandleError(err);
                         var init = new string(' ', flen);
                         err = Api.AdkGetStr(adkstruct, fieldno, out init);
-                        err = Api.AdkGetType(adkstruct, fieldno, ref fieldType);
+                        Api.AdkGetType(adkstruct, fieldno, ref fieldType);
 
                         if (CheckForInactiveFields(err))
                         {
@@ -751,7 +751,7 @@ namespace BELNOLIO.Adk
                 }
 
                 DateTime? timestamp;
-                Api.AdkGetDate(this.AdkStruct, tsf, out timestamp);
+                HandleError(Api.AdkGetDate(this.AdkStruct, tsf, out timestamp));
 
                 datetimeMin = timestamp.Value;
 
@@ -1196,7 +1196,7 @@ namespace BELNOLIO.Adk
                             throw new Exception("Failed to parse " + value.ToString() + " into boolean." + ex.Message);
                         }
 
-                        Api.AdkSetBool(this.AdkStruct, fieldno, vload);
+                        HandleError(Api.AdkSetBool(this.AdkStruct, fieldno, vload));
                         break;
                     case ADK_FIELD_TYPE.ADK_FIELD_TIME:
                         DateTime timevalue = DateTime.Parse(value);
@@ -1228,7 +1228,7 @@ namespace BELNOLIO.Adk
                 Api.AdkGetType(this.AdkStruct, fieldno, ref fieldtype));
             if (fieldtype == ADK_FIELD_TYPE.ADK_FIELD_TIME)
             {
-                Api.AdkSetDate(this.AdkStruct, fieldno, thedate);
+                HandleError(Api.AdkSetDate(this.AdkStruct, fieldno, thedate));
             }
             else
             {
@@ -1245,7 +1245,7 @@ namespace BELNOLIO.Adk
                 Api.AdkGetType(this.AdkStruct, fieldno, ref fieldtype));
             if (fieldtype == ADK_FIELD_TYPE.ADK_FIELD_BOOLEAN)
             {
-                Api.AdkSetBool(this.AdkStruct, fieldno, value);
+                HandleError(Api.AdkSetBool(this.AdkStruct, fieldno, value));
             }
             else
             {
@@ -1372,6 +1372,7 @@ namespace BELNOLIO.Adk
                     case 79:
                         return false;
                     default:
+                        HandleError(err);
                         return false;
                 }
             }
@@ -1392,6 +1393,7 @@ namespace BELNOLIO.Adk
                     case 79:
                         return false;
                     default:
+                        HandleError(err);
                         return false;
                 }
             }
@@ -1437,6 +1439,7 @@ namespace BELNOLIO.Adk
                     case 79:
                         return false;
                     default:
+                        HandleError(err);
                        return false;
                 }
             }
