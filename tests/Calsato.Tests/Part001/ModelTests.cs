@@ -160,6 +160,10 @@ namespace Calsato.Tests.Part001
                     Assert.Equal(structs, LiveStructs());
                     Assert.Equal(new object[] { "", "B2" }, dt.Rows.Cast<DataRow>().Select(r => r["Field 1"]));
                     Assert.Equal("7", dt.Rows[1]["ChildKey"]);
+                    o.DeleteChildRow(0);
+                    o.UpdateRecord();
+                    Assert.True(o.AdkNavFirst());
+                    Assert.Equal(1, o.AsInteger(104));
                 }
             }
         }

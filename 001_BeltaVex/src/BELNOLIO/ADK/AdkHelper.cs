@@ -1077,9 +1077,10 @@ namespace BELNOLIO.Adk
             int rowc, rdField;
             string parentDoc;
 
-            int adkref = GetChildRowData(out rowc, out rdField, out parentDoc);
+            GetChildRowData(out rowc, out rdField, out parentDoc);
 
-            Api.AdkDeleteRow(adkref, recNo);
+            // The row is deleted through the document's own struct, as in DeleteInvoiceLine.
+            HandleError(Api.AdkDeleteRow(this.adkstruct, recNo));
         }
         public void DeleteInvoiceLine(int no)
         {
