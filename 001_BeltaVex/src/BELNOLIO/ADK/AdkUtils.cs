@@ -72,8 +72,14 @@ namespace BELNOLIO.Adk
         }
         public static string CommonApp
         {
-            get;
-            set;
+            get
+            {
+                return commonapp;
+            }
+            set
+            {
+                commonapp = value;
+            }
         }
         /// <summary>
         /// Current company </summary><remarks>
@@ -257,9 +263,7 @@ namespace BELNOLIO.Adk
         }
         public static string GetCommonApp()
         {
-            // Same order as GetCommonFiles: a non-blank field first, then the registry. The field
-            // commonapp is separate from the auto-property CommonApp, so setting CommonApp has no
-            // effect here.
+            // Same order as GetCommonFiles: a non-blank CommonApp first, then the registry.
             try
             {
                 var cf = commonapp;
@@ -487,8 +491,7 @@ namespace BELNOLIO.Adk
                 }
             }
 
-            // Searches descendants but removes with RemoveChild below, which needs a direct child.
-            // A deeper match throws there.
+            // Searches descendants; a match is removed below from the element that holds it.
             XmlNodeList list = parentnode.SelectNodes(string.Format("descendant::MenuItem[ @App = '{0:s}' ]", applinkid));
             XmlNode menuitem = null;
             if (list.Count > 0)
@@ -498,7 +501,7 @@ namespace BELNOLIO.Adk
 
             if (removeItem && menuitem != null)
             {
-                parentnode.RemoveChild(menuitem);
+                menuitem.ParentNode.RemoveChild(menuitem);
                 menuitem = null;
 
                 //Ta bort underträdet om noden inte finns kvar.
@@ -572,11 +575,10 @@ namespace BELNOLIO.Adk
                 }
 
                 x2 = (XmlAttribute)menuitem.SelectSingleNode("@App");
-                // The new attribute is guarded by appname but takes its value from applinkid, so a
-                // blank applinkid with a given appname gives an empty App attribute.
+                // App holds applinkid: written only when it is given, and removed when it is blank.
                 if (x2 == null)
                 {
-                    if (!string.IsNullOrWhiteSpace(appname))
+                    if (!string.IsNullOrWhiteSpace(applinkid))
                     {
                         x2 = doc.CreateAttribute("App");
                         menuitem.Attributes.Append(x2);
@@ -721,14 +723,13 @@ namespace BELNOLIO.Adk
                     var parser = new BELNOLIO.Helpers.IniParser(fil, Encoding.GetEncoding("iso-8859-1"));
                     if (parser != null)
                     {
-                        // If any key is missing, GetSetting().Trim() throws and the remaining
-                        // flags keep their previous values.
+                        // A missing key reads as off.
                         try
                         {
-                            isexclusive = ("1" == parser.GetSetting("Company", "Exclusive").Trim());
-                            currencyclientactive = ("1" == parser.GetSetting("Company", "CurrencyClient").Trim());
-                            currencysupplieractive = ("1" == parser.GetSetting("Company", "CurrencySupplier").Trim());
-                            buildserviceactive = ("1" == parser.GetSetting("Byggtjanst", "Active").Trim());
+                            isexclusive = ("1" == parser.GetSetting("Company", "Exclusive")?.Trim());
+                            currencyclientactive = ("1" == parser.GetSetting("Company", "CurrencyClient")?.Trim());
+                            currencysupplieractive = ("1" == parser.GetSetting("Company", "CurrencySupplier")?.Trim());
+                            buildserviceactive = ("1" == parser.GetSetting("Byggtjanst", "Active")?.Trim());
                         }
                         catch { }
                     }
