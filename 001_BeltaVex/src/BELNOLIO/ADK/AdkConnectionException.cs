@@ -25,6 +25,16 @@ namespace BELNOLIO.Adk
 		/// <param name="message"></param>
 		/// <param name="innerException"></param>
 		public AdkConnectionException(string message, Exception innerException) : base(message, innerException) { }
+		/// <summary>
+		/// AdkConnectionException read back from the values GetObjectData stores
+		/// </summary>
+		/// <param name="info"></param>
+		/// <param name="context"></param>
+		protected AdkConnectionException(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			Company = info.GetString("Company");
+			CommonFiles = info.GetString("CommonFiles");
+		}
 
 		/// <summary>
 		/// Company
