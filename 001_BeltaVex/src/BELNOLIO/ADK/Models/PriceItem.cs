@@ -174,10 +174,10 @@ namespace BELNOLIO.Adk.Models
                 // Check if match is exact. artno+pricelist+quantity must be equal to retval+retval+retval
                 if (exactMatch == true)
                 {
-                    // Concatenated comparison, for example "A1"+"PL"+"10" equals "A1PL10".
-                    // Different splits of the same characters, such as "A" and "1PL", also match.
-                    string s1 = AsString(1).Trim() + AsString(0).Trim() + AsString(2).Trim();
-                    string s2 = (articleno.Trim() + pricelist.Trim() + quantity.Trim()).ToUpper();
+                    // Concatenated comparison with a tab between the values, for example "A1\tPL\t10",
+                    // so a different split of the same characters, such as "A" and "1PL", does not match.
+                    string s1 = AsString(1).Trim() + "\t" + AsString(0).Trim() + "\t" + AsString(2).Trim();
+                    string s2 = (articleno.Trim() + "\t" + pricelist.Trim() + "\t" + quantity.Trim()).ToUpper();
 
                     if (s1.ToUpper().CompareTo(s2) == 0)
                     {
