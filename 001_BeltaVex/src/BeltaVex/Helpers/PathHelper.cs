@@ -46,14 +46,16 @@ namespace BeltaVex.Helpers
             }
             try
             {
-                ManagementObject mo = new ManagementObject();
-                mo.Path = new ManagementPath(string.Format("Win32_LogicalDisk='{0}'", path));
+                using (ManagementObject mo = new ManagementObject())
+                {
+                    mo.Path = new ManagementPath(string.Format("Win32_LogicalDisk='{0}'", path));
 
-                //DriveType 4 = network drive
-                if (Convert.ToUInt32(mo["DriveType"]) == 4)
-                    return Convert.ToString(mo["ProviderName"]);
-                else
-                    return path;
+                    //DriveType 4 = network drive
+                    if (Convert.ToUInt32(mo["DriveType"]) == 4)
+                        return Convert.ToString(mo["ProviderName"]);
+                    else
+                        return path;
+                }
             }
             catch (Exception ex)
             {
