@@ -1,9 +1,11 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using BELNOLIO.Adk;
+using BELNOLIO.Adk.Attributes;
 using BELNOLIO.Adk.Models;
 using BELNOLIO.Helpers.ODBC;
 using BELNOLIO.ODBC;
@@ -72,6 +74,19 @@ namespace Calsato.Tests.Part001
             }
         }
 
+        [AdminDBTableName("kund")]
+        public class CustomerRow
+        {
+            [AdminDBName("namn"), AdminDBTableName("adr")] public string Street { get; set; }
+            [AdminDBName("kundnr")] public string No { get; set; }
+        }
+
+        public class CustomerLM
+        {
+            [ConnectedField(typeof(CustomerRow), "Street")] public string Street { get; set; }
+            [ConnectedField(typeof(CustomerRow), "No")] public string No { get; set; }
+        }
+
         [Fact]
         public void Sql_text_is_built_from_the_model()
         {
@@ -80,6 +95,14 @@ namespace Calsato.Tests.Part001
             Assert.Contains("prisl", sql);
             Assert.EndsWith("from pris where 1=1  and grund = 1 ", sql);
             Assert.EndsWith(" where 1=1  and kundnr = ?  and doktyp = 'O'", typeof(Order).ToSQL("kundnr = ?"));
+            // A property's own table name holds for that property alone.
+            SQLFieldsHelper.BuildReflectionTypes(typeof(CustomerLM));
+            var t = new DataTable();
+            t.Columns.Add("adr_namn");
+            t.Columns.Add("kund_kundnr");
+            var lm = new CustomerLM();
+            SQLFieldsHelper.MapTableRowTo(t.Rows.Add("Gatan 1", "K1"), lm);
+            Assert.Equal(new[] { "Gatan 1", "K1" }, new[] { lm.Street, lm.No });
         }
 
         [Fact]
@@ -97,6 +120,9 @@ namespace Calsato.Tests.Part001
                 Assert.True(AdkUtils.GetIsSqlVersion(dir));
                 Assert.Equal("Provider=SQLOLEDB.1;Password=pw;Persist Security Info=False;User ID=F0001_user1;Initial Catalog=F0001;Data Source=SRV\\SQL;",
                     AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.VismaUser, "user1", "pw", true));
+                var quoted = new System.Data.Common.DbConnectionStringBuilder
+                    { ConnectionString = AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.SQLUser, "sa", "p;w=1", true) };
+                Assert.Equal("p;w=1", quoted["Password"]);
                 Assert.Contains("Integrated Security=SSPI", AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.WindowsUser, skipTestConnection: true));
                 Assert.Throws<ArgumentException>(() => AdminConnectionString.FromPath(dir, IntegrationSqlAuthModes.SQLUser, " ", "pw", true));
                 Assert.Equal("Provider=SQLOLEDB.1;Password=dpw;Persist Security Info=False;User ID=dp;Initial Catalog=SPCSADM_COMMON;Data Source=SRV\\SQL;",
@@ -106,8 +132,8 @@ namespace Calsato.Tests.Part001
             {
                 Directory.Delete(dir, true);
             }
-            using (var adk = new AdkUtils(new SqlSettings { Username = "sa", Password = "hemligt", Database = "F0001" }))
-                Assert.Contains(";user id=sa;password=hemligt;database=F0001;", adk.SQLSettings.CreateConnectionString());
+            using (var adk = new AdkUtils(new SqlSettings { Servername = "SRV", Username = "sa", Password = "hemligt", Database = "F0001" }))
+                Assert.StartsWith("server=SRV;user id=sa;password=hemligt;database=F0001;", adk.SQLSettings.CreateConnectionString());
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Calsato.Tests.Part001
         [Fact]
         public void Article_is_added_found_and_updated()
         {
-            using (var c = new AdkCompany(With(T(AdkTables.Article, "0:C20 1:C30 75:T", "B2|Mutter|"), "ts", "75")))
+            using (var c = new AdkCompany(With(T(AdkTables.Article, "0:C20 1:C30 75:T 76:c10", "B2|Mutter||"), "ts", "75")))
             {
                 using (var a = new Article { Number = "A1", Name = "Bult" })
                     a.AddRecord();
@@ -26,6 +26,8 @@ namespace Calsato.Tests.Part001
                 {
                     Assert.True(a.Get("A1"));
                     Assert.Equal("Bult", a.Name);
+                    Assert.False(a.IsReadOnly(1));
+                    Assert.True(a.IsReadOnly(76));
                     Assert.True(a.AsTimeStamp(75) > DateTime.Now.AddMinutes(-1));
                     a.Name = "Skruv";
                     a.UpdateRecord();
@@ -132,6 +134,40 @@ namespace Calsato.Tests.Part001
             Assert.Equal("7300000000002", lm.Eanloc);
         }
 
+        // Data structs the ADK stand-in holds (those not yet deleted).
+        static int LiveStructs() => ((System.Collections.IDictionary)typeof(AdkNet4Wrapper.Api)
+            .GetField("datas", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Count;
+
+        [Fact]
+        public void Order_rows_are_stored_and_read_into_a_table()
+        {
+            using (var c = new AdkCompany(With(T(AdkTables.Order, "0:D 103:D 104:D"), "rows", "3:103:104"), T(AdkTables.Orderrows, "0:D 1:C20")))
+            {
+                using (var o = new Order { Document_number = 7 })
+                {
+                    var rows = o.CreateRows(2, typeof(AdkHelper));
+                    rows.LoadRow(1);
+                    rows.SetAsString(1, "B2");
+                    o.StoreRows(rows);
+                    o.AddRecord();
+                }
+                using (var o = new Order())
+                {
+                    var dt = new AdkHelper(AdkTables.Orderrows).AsDataTable(true);
+                    Assert.True(o.AdkNavFirst());
+                    int structs = LiveStructs();
+                    o.LoadChildRowsToTable(dt);
+                    Assert.Equal(structs, LiveStructs());
+                    Assert.Equal(new object[] { "", "B2" }, dt.Rows.Cast<DataRow>().Select(r => r["Field 1"]));
+                    Assert.Equal("7", dt.Rows[1]["ChildKey"]);
+                    o.DeleteChildRow(0);
+                    o.UpdateRecord();
+                    Assert.True(o.AdkNavFirst());
+                    Assert.Equal(1, o.AsInteger(104));
+                }
+            }
+        }
+
         [Fact]
         public void Package_is_stored_with_rows_and_found_again()
         {
@@ -155,6 +191,18 @@ namespace Calsato.Tests.Part001
                     Assert.Equal("Pall", p.Package_reference);
                     p.LoadRows();
                     Assert.Equal(new[] { "A1", "B2" }, p.Rows.Select(r => r.Article_nr));
+                    Assert.Equal(3, p.Rows[0].Quantity);
+                    // Growing a stored package keeps its rows.
+                    p.AddRows(1);
+                    p.LoadRows();
+                    p.Rows[2].Article_nr = "C3";
+                    p.UpdateRecord();
+                }
+                using (var p = new PackageModel())
+                {
+                    Assert.True(p.AdkNavFindKolli(500, 1));
+                    p.LoadRows();
+                    Assert.Equal(new[] { "A1", "B2", "C3" }, p.Rows.Select(r => r.Article_nr));
                     Assert.Equal(3, p.Rows[0].Quantity);
                 }
             }

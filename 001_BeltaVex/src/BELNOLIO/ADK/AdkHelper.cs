@@ -69,7 +69,7 @@ namespace BELNOLIO.Adk
 
         public bool IsReadOnly(int columnPivot)
         {
-            return Api.AdkIsReadWrite(adkstruct, columnPivot);
+            return !Api.AdkIsReadWrite(adkstruct, columnPivot);
         }
         public static Double? AdkGetVatpercentOnArticle(string articleNo)
         {
@@ -634,7 +634,7 @@ namespace BELNOLIO.Adk
                         HandleError(err);
                         var init = new string(' ', flen);
                         err = Api.AdkGetStr(adkstruct, fieldno, out init);
-                        err = Api.AdkGetType(adkstruct, fieldno, ref fieldType);
+                        Api.AdkGetType(adkstruct, fieldno, ref fieldType);
 
                         if (CheckForInactiveFields(err))
                         {
@@ -751,7 +751,7 @@ namespace BELNOLIO.Adk
                 }
 
                 DateTime? timestamp;
-                Api.AdkGetDate(this.AdkStruct, tsf, out timestamp);
+                HandleError(Api.AdkGetDate(this.AdkStruct, tsf, out timestamp));
 
                 datetimeMin = timestamp.Value;
 
@@ -986,7 +986,7 @@ namespace BELNOLIO.Adk
             {
                 for (int l = 0; l < rowc; l++)
                 {
-                    AdkHelper rows = new AdkHelper(GetChildTableFor(this.adktable));
+                    AdkHelper rows = new AdkHelper(GetChildTableFor(this.adktable), 0);
                     int check = 0;
                     HandleError(AdkNet4Wrapper.Api.AdkGetRowData(this.adkstruct, l, out check));
                     DataRow rng = rows.LoadRowToTable(dt, check);
@@ -1077,9 +1077,10 @@ namespace BELNOLIO.Adk
             int rowc, rdField;
             string parentDoc;
 
-            int adkref = GetChildRowData(out rowc, out rdField, out parentDoc);
+            GetChildRowData(out rowc, out rdField, out parentDoc);
 
-            Api.AdkDeleteRow(adkref, recNo);
+            // The row is deleted through the document's own struct, as in DeleteInvoiceLine.
+            HandleError(Api.AdkDeleteRow(this.adkstruct, recNo));
         }
         public void DeleteInvoiceLine(int no)
         {
@@ -1196,7 +1197,7 @@ namespace BELNOLIO.Adk
                             throw new Exception("Failed to parse " + value.ToString() + " into boolean." + ex.Message);
                         }
 
-                        Api.AdkSetBool(this.AdkStruct, fieldno, vload);
+                        HandleError(Api.AdkSetBool(this.AdkStruct, fieldno, vload));
                         break;
                     case ADK_FIELD_TYPE.ADK_FIELD_TIME:
                         DateTime timevalue = DateTime.Parse(value);
@@ -1228,7 +1229,7 @@ namespace BELNOLIO.Adk
                 Api.AdkGetType(this.AdkStruct, fieldno, ref fieldtype));
             if (fieldtype == ADK_FIELD_TYPE.ADK_FIELD_TIME)
             {
-                Api.AdkSetDate(this.AdkStruct, fieldno, thedate);
+                HandleError(Api.AdkSetDate(this.AdkStruct, fieldno, thedate));
             }
             else
             {
@@ -1245,7 +1246,7 @@ namespace BELNOLIO.Adk
                 Api.AdkGetType(this.AdkStruct, fieldno, ref fieldtype));
             if (fieldtype == ADK_FIELD_TYPE.ADK_FIELD_BOOLEAN)
             {
-                Api.AdkSetBool(this.AdkStruct, fieldno, value);
+                HandleError(Api.AdkSetBool(this.AdkStruct, fieldno, value));
             }
             else
             {
@@ -1372,6 +1373,7 @@ namespace BELNOLIO.Adk
                     case 79:
                         return false;
                     default:
+                        HandleError(err);
                         return false;
                 }
             }
@@ -1392,6 +1394,7 @@ namespace BELNOLIO.Adk
                     case 79:
                         return false;
                     default:
+                        HandleError(err);
                         return false;
                 }
             }
@@ -1437,6 +1440,7 @@ namespace BELNOLIO.Adk
                     case 79:
                         return false;
                     default:
+                        HandleError(err);
                        return false;
                 }
             }
