@@ -140,7 +140,8 @@ namespace BELNOLIO.Helpers.FTP
 
         private static string GetLocalFilename(string filename, string folder)
         {
-            return folder + "\\" + filename;
+            // Only the name part of what the server lists, so the file stays in the folder.
+            return folder + "\\" + Path.GetFileName(filename);
         }
 
         public void Test()
