@@ -44,7 +44,8 @@ namespace BELNOLIO.Helpers.FTP
                         try
                         {
                             LogController.Instance.NewMessage("Tar bort fil från FTP");
-                            DeleteFileFromFTP(justFilename);
+                            if (!DeleteFileFromFTP(justFilename))
+                                LogController.Instance.ItemError("Misslyckades att ta bort fil från FTP:n " + justFilename);
                         }
                         catch (Exception ex)
                         {
