@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using BELNOLIO.Helpers.FTP;
 using BELNOLIO.Logging;
 using BELNOLIO.Logging.EventLog;
@@ -50,6 +51,10 @@ namespace Calsato.Tests.Part006_Settings
             Assert.Contains("Anslutning OK", Messages(put.Test));
             Assert.True(put.PutFile(local));
             Assert.Equal(content, File.ReadAllText(Path.Combine(In, "faktura1.xml")));
+            Assert.True(put.CheckPath());
+            // A server that cannot be reached is an error for the caller, not a folder found.
+            put.Settings.Port = 1;
+            Assert.Throws<WebException>(() => put.CheckPath());
         }
 
         [Fact]

@@ -67,10 +67,11 @@ namespace BELNOLIO.Helpers.FTP
             catch (WebException ex)
             {
                 FtpWebResponse response = (FtpWebResponse) ex.Response;
-                // Only a "file unavailable" answer (550) returns false; any other FTP error status
-                // still returns true.
-                if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                // Only a "file unavailable" answer (550) returns false; any other error, with or
+                // without an answer (no connection, failed login), reaches the caller.
+                if (response != null && response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
                     return false;
+                throw;
             }
             return true;
         }
