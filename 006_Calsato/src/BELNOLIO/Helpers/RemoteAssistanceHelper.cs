@@ -25,8 +25,8 @@ namespace BELNOLIO.Helpers
                 string localpath = workDir;
                 string filename = System.IO.Path.GetFileName(RemoteAssistanceHelper.RACLIENTURL);
                 localpath = System.IO.Path.Combine(localpath, filename);
-                WebClient client = new WebClient();
-                client.DownloadFile(new Uri(RemoteAssistanceHelper.RACLIENTURL), localpath);
+                using (WebClient client = new WebClient())
+                    client.DownloadFile(new Uri(RemoteAssistanceHelper.RACLIENTURL), localpath);
                 return localpath;
             }
             catch (Exception ex)

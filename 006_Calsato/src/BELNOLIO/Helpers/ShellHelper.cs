@@ -15,10 +15,12 @@ namespace BELNOLIO.Helpers
 			if (str == null)
 				throw new ArgumentNullException("String must not be null");
 
-			Process proc = new Process();
-            proc.StartInfo.FileName = str;
-			proc.StartInfo.UseShellExecute = true;
-			proc.Start();
+			using (Process proc = new Process())
+			{
+				proc.StartInfo.FileName = str;
+				proc.StartInfo.UseShellExecute = true;
+				proc.Start();
+			}
 		}
 
         public static void ExecuteDownloadedFile(string docname)
