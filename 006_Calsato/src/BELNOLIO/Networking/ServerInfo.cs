@@ -162,14 +162,16 @@ namespace BELNOLIO.Networking
             }
         }
         /// <summary>
-        /// After Close, a pending receive callback finishes; the null check there stops the loop.
+        /// udp is cleared before Close, so the pending receive callback that Close completes finds
+        /// no socket; the null check there stops the loop.
         /// </summary>
         public void Stop()
         {
             try
             {
-                udp.Close();
+                UdpClient closing = udp;
                 udp = null;
+                closing.Close();
             }
             catch (Exception ex)
             {
