@@ -44,22 +44,27 @@ namespace Calsato.Tests.Part006_Settings
         [Fact]
         public void Probe_FindsTheBroadcasterOfItsApp()
         {
-            using (var server = InHost(Hosts[1],
-                "var b = new ServerInfoBroadcaster(47123) { AppId = \"Calsato\" }; b.Init(); b.StartBroadcasting(); Thread.Sleep(20000);"))
+            // The server host first probes as another client would, so its probes reach the
+            // probe's listening socket, then broadcasts.
+            using (var server = InHost(Hosts[1], "var q = new ServerProbe(47123) { AppId = \"Calsato\" };"
+                + " for (int i = 0; i < 10; i++) { q.StartProbing(); Thread.Sleep(300); q.Stop(); }"
+                + " var b = new ServerInfoBroadcaster(47123) { AppId = \"Calsato\" }; b.Init(); b.StartBroadcasting(); Thread.Sleep(20000);"))
             {
                 // The probe listens for answers only after sending, so a quick answer can come too
-                // early; like a user, the test probes again.
-                string found = "";
-                for (int attempt = 0; attempt < 5 && found == ""; attempt++)
-                {
-                    var probe = InHost(Hosts[0], "var p = new ServerProbe(47123) { AppId = \"Calsato\", ProbingTimeout = 1000 };"
-                        + " p.StartProbing(); Thread.Sleep(1500); foreach (var s in p.Servers) System.Console.WriteLine(s);");
-                    found = probe.StandardOutput.ReadToEnd().Trim();
-                    probe.WaitForExit();
-                }
+                // early; like a user, the test probes again with the same probe, the first time
+                // after a probe it stopped before its time-out.
+                var probe = InHost(Hosts[0], "var p = new ServerProbe(47123) { AppId = \"Calsato\", ProbingTimeout = 500 }; int ended = 0, timedOut = 0;"
+                    + " p.OnProbingEnded += (s, e) => ended++; p.OnTimedOut += (s, e) => timedOut++;"
+                    + " p.StartProbing(); p.Stop(); Thread.Sleep(1000); System.Console.WriteLine(\"ended \" + ended + \" \" + timedOut);"
+                    + " for (int i = 0; i < 20 && p.Servers.Length == 0; i++) { p.StartProbing(); Thread.Sleep(600); }"
+                    + " foreach (var s in p.Servers) System.Console.WriteLine(s);");
+                var lines = probe.StandardOutput.ReadToEnd().Trim().Split('\n');
+                probe.WaitForExit();
                 server.Kill();
 
-                var answer = new ServerInfo(found.Split('\n').First());
+                // The probe stopped before its time-out ended once and did not time out.
+                Assert.Equal("ended 1 0", lines.First());
+                var answer = new ServerInfo(lines.Last());
                 Assert.Equal("Calsato", answer.AppId);
                 Assert.Equal(System.Net.Dns.GetHostName(), answer.Name);
             }

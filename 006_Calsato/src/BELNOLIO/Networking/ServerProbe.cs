@@ -29,6 +29,11 @@ namespace BELNOLIO.Networking
         {
             try
             {
+                // After Stop udp is the closed listening socket: a new one sends this probe, and
+                // replies are taken again.
+                if (canceled)
+                    udp = new UdpClient();
+                canceled = false;
                 // Spola
                 servers.Clear();
                 // Broadcast
@@ -80,6 +85,9 @@ namespace BELNOLIO.Networking
             try
             {
                 canceled = true;
+                // A Stop before the time-out ends the timer too, so it raises no second end.
+                if (timeouttimer != null)
+                    timeouttimer.Stop();
                 udp.Close();
                 if (OnProbingEnded != null)
                     OnProbingEnded(this, new EventArgs());
@@ -117,7 +125,9 @@ namespace BELNOLIO.Networking
             }
             catch (Exception ex)
             {
-                throw new Exception(
+                // A throw here, on a pool thread, would end the process: the error is only written
+                // out, and this probe hears no more replies until it is started again.
+                Console.WriteLine(
                     string.Format("ServerLocator.ReceiveUdpMessage(): {0}", ex.Message)
                     );
             }
