@@ -44,7 +44,8 @@ namespace BELNOLIO.Helpers.FTP
                         try
                         {
                             LogController.Instance.NewMessage("Tar bort fil från FTP");
-                            DeleteFileFromFTP(justFilename);
+                            if (!DeleteFileFromFTP(justFilename))
+                                LogController.Instance.ItemError("Misslyckades att ta bort fil från FTP:n " + justFilename);
                         }
                         catch (Exception ex)
                         {
@@ -140,7 +141,8 @@ namespace BELNOLIO.Helpers.FTP
 
         private static string GetLocalFilename(string filename, string folder)
         {
-            return folder + "\\" + filename;
+            // Only the name part of what the server lists, so the file stays in the folder.
+            return folder + "\\" + Path.GetFileName(filename);
         }
 
         public void Test()
