@@ -132,8 +132,8 @@ namespace Calsato.Tests.Part001
             {
                 Directory.Delete(dir, true);
             }
-            using (var adk = new AdkUtils(new SqlSettings { Servername = "SRV", Username = "sa", Password = "hemligt", Database = "F0001" }))
-                Assert.StartsWith("server=SRV;user id=sa;password=hemligt;database=F0001;", adk.SQLSettings.CreateConnectionString());
+            using (var adk = new AdkUtils(new SqlSettings { Servername = "SRV", Username = "sa", Password = "hem;ligt", Database = "F0001" }))
+                Assert.StartsWith("server=SRV;user id=sa;password=\"hem;ligt\";database=F0001;", adk.SQLSettings.CreateConnectionString());
         }
     }
 }

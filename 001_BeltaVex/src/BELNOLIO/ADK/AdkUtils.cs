@@ -1000,8 +1000,8 @@ namespace BELNOLIO.Adk
             sb.Append(string.Format("server={0:s}", servername));
             if (!useTrustedConnection)
             {
-                sb.Append(string.Format(";user id={0:s}", username));
-                sb.Append(string.Format(";password={0:s}", Password));
+                sb.Append(string.Format(";user id={0:s}", BELNOLIO.ODBC.AdminConnectionString.QuoteValue(username)));
+                sb.Append(string.Format(";password={0:s}", BELNOLIO.ODBC.AdminConnectionString.QuoteValue(Password)));
             }
             sb.Append(string.Format(";database={0:s}", database));
             sb.Append(string.Format(";Trusted_Connection={0:s}", useTrustedConnection ? "SSPI" : "No"));

@@ -439,7 +439,7 @@ namespace BELNOLIO.ODBC
 		/// Quotes a value the way connection strings do when it holds ';', '=', a quote or a space,
 		/// so the password p;w is written as "p;w"; any other value is returned as it is.
 		/// </summary>
-		private static string QuoteValue(string value)
+		internal static string QuoteValue(string value)
 		{
 			var sb = new StringBuilder();
 			DbConnectionStringBuilder.AppendKeyValuePair(sb, "v", value);
