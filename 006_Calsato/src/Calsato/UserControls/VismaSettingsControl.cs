@@ -57,6 +57,8 @@ namespace Calsato.UserControls
         {
             try
             {
+                // A green left by an earlier test goes, so only this test's success shows.
+                if (sender is Button) (sender as Button).ResetBackColor();
                 var companyPath = TBCompanyPath.Text;
                 var commonfiles = TBCommonFiles.Text;
                 var username = TBUsername.Text;
