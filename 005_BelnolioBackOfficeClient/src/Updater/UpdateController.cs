@@ -97,8 +97,7 @@ namespace Belnolio.BackOffice.Client.Updater
             var filename = Path.GetFileName(DownloadUri);
             filename = Path.Combine(tempfolder, filename);
             FoundFiles = new[] { filename };
-            var uri = DownloadUri;
-            var localFilename = Path.GetFileName(uri);
+            var localFilename = Path.GetFileName(DownloadUri);
             localFilename = Path.Combine(tempfolder, localFilename);
 
             try
