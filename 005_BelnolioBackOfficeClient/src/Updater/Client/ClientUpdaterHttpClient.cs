@@ -22,9 +22,7 @@ namespace Belnolio.BackOffice.Client.Updater.Client
                 throw new Exception("Could not fetch latest version");
             }
 
-            var response = JsonConvert.DeserializeObject<LatestClientVersionResponse>(await httpResponseMessage.Content.ReadAsStringAsync());
-
-            return response;
+            return JsonConvert.DeserializeObject<LatestClientVersionResponse>(await httpResponseMessage.Content.ReadAsStringAsync());
         }
 
         public async Task UpdateClientVersionInBackOffice(LatestClientVersionRequest latestClientVersionRequest, 
