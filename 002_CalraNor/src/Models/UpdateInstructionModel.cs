@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CalraNor.Models.Modelsw
+namespace CalraNor.Models
 {
     /// <summary>
     /// Both lists start empty, so callers can add at once unless a setter assigns null.
