@@ -18,7 +18,7 @@ namespace CalraNor.Helpers
 
         public static Dictionary<int, string> AppActionTypeCommands { get; set; } = new Dictionary<int, string>(); //wherein {0, "/standard" }  are commons. Application should be added specific actions.
         public static Dictionary<string, int> AppCommandActions { get; set; } = new Dictionary<string, int>(); //actions here are added by the application specific
-        public static Dictionary<int, string> AppAppActionTypeCommands { get; set; } = new Dictionary<int, string>(); //same as above, but for user description
+        public static Dictionary<int, string> AppActionTypeDescriptions { get; set; } = new Dictionary<int, string>(); //same as above, but for user description
 
         public class CommandEventArgs : EventArgs
         {
@@ -116,7 +116,7 @@ namespace CalraNor.Helpers
             {
                 Dictionary<int, string> res = new Dictionary<int, string>();
                 res.Add(ActionTypes.Standard, "Utför någon slags standardåtgärd.");
-                foreach (var kvp in AppAppActionTypeCommands)
+                foreach (var kvp in AppActionTypeDescriptions)
                 {
                     res.Add(kvp.Key, kvp.Value);
                 }
