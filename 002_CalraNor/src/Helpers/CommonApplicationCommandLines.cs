@@ -49,7 +49,7 @@ namespace CalraNor.Helpers
         public CommonApplicationCommandLines(CommandLineParams bse)
         {
             // -1 is ActionTypes.Unknown and remains unless Parse finds a known action switch.
-            this.Action = -1;
+            this.Action = ActionTypes.Unknown;
             if (bse != null)
             {
                 this.DocumentNumber = bse.DocumentNumber;
