@@ -46,19 +46,19 @@ namespace CalraNor.Helpers
         }
 
         public CommonApplicationCommandLines() : this(null) { }
-        public CommonApplicationCommandLines(CommandLineParams bse)
+        public CommonApplicationCommandLines(CommandLineParams baseParams)
         {
             // -1 is ActionTypes.Unknown and remains unless Parse finds a known action switch.
             this.Action = ActionTypes.Unknown;
-            if (bse != null)
+            if (baseParams != null)
             {
-                this.DocumentNumber = bse.DocumentNumber;
-                this.Register = bse.Register;
-                this.DisableGui = bse.DisableGui;
-                this.Shutdown = bse.Shutdown;
-                this.VismaPath = bse.VismaPath;
-                this.Install = bse.Install;
-                this.ParamPairs = bse.ParamPairs;
+                this.DocumentNumber = baseParams.DocumentNumber;
+                this.Register = baseParams.Register;
+                this.DisableGui = baseParams.DisableGui;
+                this.Shutdown = baseParams.Shutdown;
+                this.VismaPath = baseParams.VismaPath;
+                this.Install = baseParams.Install;
+                this.ParamPairs = baseParams.ParamPairs;
             }
         }
 
@@ -174,9 +174,9 @@ namespace CalraNor.Helpers
         /// <summary>
         /// Pads to 50 columns so the descriptions after "|" line up.
         /// </summary>
-        private static string GetPaddedString(string tmp)
+        private static string GetPaddedString(string text)
         {
-            return tmp.PadRight(50);
+            return text.PadRight(50);
         }
     }
 }
