@@ -38,8 +38,7 @@ namespace CalraNor.Helpers
             {
                 if (args.Name.Contains("AdkNet4Wrapper,"))
                 {
-                    var fn2 = "AdkNet4Wrapper.dll";
-                    return TryLoadAdminDLL(fn2);
+                    return TryLoadAdminDLL("AdkNet4Wrapper.dll");
                 }
             }
             return assm;
