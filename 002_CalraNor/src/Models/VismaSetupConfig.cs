@@ -17,16 +17,16 @@ namespace CalraNor.Models
         /// throws NullReferenceException. So &lt;setup&gt;, &lt;Integration&gt; and
         /// &lt;AdminSQL&gt; must exist, while the leaf elements may be absent.
         /// </summary>
-        public static VismaSetupConfig CreateFrom(XDocument sampledocument)
+        public static VismaSetupConfig CreateFrom(XDocument setupDocument)
         {
-            XElement xCompanyPath = sampledocument.Element("setup").Element("VISMA_COMPANY_PATH");
-            XElement xVismaAdminInstallDir = sampledocument.Element("setup").Element("VISMA_INSTALLATION_PATH");
-            XElement xVismaAdminCommonFilesDir = sampledocument.Element("setup").Element("VISMA_COMMONFILES_PATH");
-            XElement xCompanyUsername = sampledocument.Element("setup").Element("Integration").Element("Username");
-            XElement xCompanyPassword = sampledocument.Element("setup").Element("Integration").Element("Password");
-            XElement xCompanySQLAuthMode = sampledocument.Element("setup").Element("AdminSQL").Element("SQLMode");
-            XElement xCompanySQLUsername = sampledocument.Element("setup").Element("AdminSQL").Element("Username");
-            XElement xCompanySQLPassword = sampledocument.Element("setup").Element("AdminSQL").Element("Password");
+            XElement xCompanyPath = setupDocument.Element("setup").Element("VISMA_COMPANY_PATH");
+            XElement xVismaAdminInstallDir = setupDocument.Element("setup").Element("VISMA_INSTALLATION_PATH");
+            XElement xVismaAdminCommonFilesDir = setupDocument.Element("setup").Element("VISMA_COMMONFILES_PATH");
+            XElement xCompanyUsername = setupDocument.Element("setup").Element("Integration").Element("Username");
+            XElement xCompanyPassword = setupDocument.Element("setup").Element("Integration").Element("Password");
+            XElement xCompanySQLAuthMode = setupDocument.Element("setup").Element("AdminSQL").Element("SQLMode");
+            XElement xCompanySQLUsername = setupDocument.Element("setup").Element("AdminSQL").Element("Username");
+            XElement xCompanySQLPassword = setupDocument.Element("setup").Element("AdminSQL").Element("Password");
 
 
             // Every property starts null, and a field stays null when its element is missing or
