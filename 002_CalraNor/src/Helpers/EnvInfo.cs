@@ -23,14 +23,14 @@ namespace CalraNor.Helpers
         /// </summary>
         public static void Add(string key, string value)
         {
-            Dictionary<string, string> t = Items;
-            if (t.ContainsKey(key))
+            Dictionary<string, string> items = Items;
+            if (items.ContainsKey(key))
             {
-                t[key] = value;
+                items[key] = value;
             }
             else
             {
-                t.Add(key, value);
+                items.Add(key, value);
             }
         }
     }

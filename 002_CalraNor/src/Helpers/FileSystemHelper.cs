@@ -26,9 +26,9 @@ namespace CalraNor.Helpers
                 foreach (var subfolder in folders)
                 {
                     System.IO.DirectoryInfo info = new System.IO.DirectoryInfo(subfolder);
-                    var lists = info.GetFiles().Where(w => w.CreationTime < creationDate).ToList<System.IO.FileInfo>();
+                    var oldFiles = info.GetFiles().Where(w => w.CreationTime < creationDate).ToList<System.IO.FileInfo>();
 
-                    lists.ForEach(oldFile =>
+                    oldFiles.ForEach(oldFile =>
                     {
                         try
                         {
