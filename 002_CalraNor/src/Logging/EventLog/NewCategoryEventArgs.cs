@@ -8,9 +8,9 @@ namespace CalraNor.Logging.EventLog
     public class NewCategoryEventArgs : System.EventArgs
     {
         public NewCategoryEventArgs() : this(string.Empty) { }
-        public NewCategoryEventArgs(string eventname)
+        public NewCategoryEventArgs(string categoryname)
         {
-            this.CategoryName = eventname;
+            this.CategoryName = categoryname;
         }
         public string CategoryName { get; set; }
     }
