@@ -84,30 +84,30 @@ namespace RenraRa.UserControls.SFTP
 
                         // The trailing backslash makes WinSCP treat the local target as a
                         // directory, so downloaded files keep their remote names.
-                        TransferOperationResult remoteDirectoryInfos = session.GetFiles(searchFolder, LocalStorageFolder + @"\", Settings.RemoveFiles.GetValueOrDefault(false), null);
+                        TransferOperationResult transferResult = session.GetFiles(searchFolder, LocalStorageFolder + @"\", Settings.RemoveFiles.GetValueOrDefault(false), null);
 
-                        if (!remoteDirectoryInfos.IsSuccess)
+                        if (!transferResult.IsSuccess)
                         {
                             // Only the first failure is reported: with its inner exception's
                             // message when it carries one, otherwise with its own message.
-                            if (remoteDirectoryInfos.Failures.Count() > 0)
+                            if (transferResult.Failures.Count() > 0)
                             {
-                                if (remoteDirectoryInfos.Failures.First().InnerException != null)
+                                if (transferResult.Failures.First().InnerException != null)
                                 {
-                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {remoteDirectoryInfos.Failures.First().InnerException.Message}");
-                                    logger.Error($"{remoteDirectoryInfos.Failures.First().InnerException.Message}");
+                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {transferResult.Failures.First().InnerException.Message}");
+                                    logger.Error($"{transferResult.Failures.First().InnerException.Message}");
                                 }
                                 else
                                 {
-                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {remoteDirectoryInfos.Failures.First().Message}");
-                                    logger.Error($"{remoteDirectoryInfos.Failures.First().Message}");
+                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {transferResult.Failures.First().Message}");
+                                    logger.Error($"{transferResult.Failures.First().Message}");
                                 }
                             }
                         }
                     }
                     else
                     {
-                        RemoteDirectoryInfo remoteDirectoryInfos2 = session.ListDirectory(Settings.Folder);
+                        RemoteDirectoryInfo remoteDirectory = session.ListDirectory(Settings.Folder);
 
                         Regex filemask = null;
                         if (!string.IsNullOrWhiteSpace(Settings.FileMask))
@@ -123,7 +123,7 @@ namespace RenraRa.UserControls.SFTP
 
                         // Returning here still disposes the session through the enclosing using
                         // block.
-                        if (remoteDirectoryInfos2.Files.Count() == 0)
+                        if (remoteDirectory.Files.Count() == 0)
                         {
                             LogController.Instance.ItemInfo($"Inga filer att hämta.");
                             return;
@@ -132,10 +132,10 @@ namespace RenraRa.UserControls.SFTP
                         // This count covers every listed entry, including directories and names
                         // the mask will skip, so it can be higher than the number of files
                         // actually fetched.
-                        LogController.Instance.ItemInfo($"Hämtar {remoteDirectoryInfos2.Files.Count()} filer");
-                        for (int irf = 0; irf < remoteDirectoryInfos2.Files.Count(); irf++)
+                        LogController.Instance.ItemInfo($"Hämtar {remoteDirectory.Files.Count()} filer");
+                        for (int i = 0; i < remoteDirectory.Files.Count(); i++)
                         {
-                            RemoteFileInfo fileInfo = remoteDirectoryInfos2.Files[irf];
+                            RemoteFileInfo fileInfo = remoteDirectory.Files[i];
                             if (!fileInfo.IsDirectory)
                             {
                                 string filenameToFetch = fileInfo.FullName;
@@ -153,16 +153,16 @@ namespace RenraRa.UserControls.SFTP
                                 }
 
                                 // A null RemoveFiles means the files are kept on the server.
-                                TransferOperationResult remoteDirectoryInfos = session.GetFiles(filenameToFetch, Settings.LocalDestFolder, Settings.RemoveFiles.GetValueOrDefault(false), null);
+                                TransferOperationResult transferResult = session.GetFiles(filenameToFetch, Settings.LocalDestFolder, Settings.RemoveFiles.GetValueOrDefault(false), null);
 
-                                if (remoteDirectoryInfos.Failures.Count() > 0)
+                                if (transferResult.Failures.Count() > 0)
                                 {
-                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {remoteDirectoryInfos.Failures.First().Message}");
-                                    logger.Error($"{remoteDirectoryInfos.Failures.First().Message}");
-                                    Console.WriteLine(remoteDirectoryInfos.Failures.First().Message);
-                                    if (remoteDirectoryInfos.Failures.First().InnerException != null)
+                                    LogController.Instance.ItemError($"Misslyckades att hämta fil: {transferResult.Failures.First().Message}");
+                                    logger.Error($"{transferResult.Failures.First().Message}");
+                                    Console.WriteLine(transferResult.Failures.First().Message);
+                                    if (transferResult.Failures.First().InnerException != null)
                                     {
-                                        Console.WriteLine(remoteDirectoryInfos.Failures.First().InnerException.Message);
+                                        Console.WriteLine(transferResult.Failures.First().InnerException.Message);
                                     }
                                 }
                             }
@@ -236,17 +236,17 @@ namespace RenraRa.UserControls.SFTP
 
                         // False keeps the local file after upload. Sending the same file again
                         // overwrites or duplicates it on the server, depending on the server.
-                        TransferOperationResult remoteDirectoryInfos = session.PutFiles(filename, remoteSend, false, transferOptions);
+                        TransferOperationResult transferResult = session.PutFiles(filename, remoteSend, false, transferOptions);
 
                         // A failed result with no inner exception still ends in an exception, so
                         // SendFile never returns normally after a failed upload.
-                        if (!remoteDirectoryInfos.IsSuccess)
+                        if (!transferResult.IsSuccess)
                         {
-                            if (remoteDirectoryInfos.Failures.Count() > 0)
+                            if (transferResult.Failures.Count() > 0)
                             {
-                                if (remoteDirectoryInfos.Failures.First().InnerException != null)
+                                if (transferResult.Failures.First().InnerException != null)
                                 {
-                                    throw new Exception(remoteDirectoryInfos.Failures.First().InnerException.Message);
+                                    throw new Exception(transferResult.Failures.First().InnerException.Message);
                                 }
                             }
 
@@ -274,17 +274,17 @@ namespace RenraRa.UserControls.SFTP
         /// For Folder "/in" and "C:\x\a.txt" it gives "/in/a.txt". An empty folder gives "a.txt",
         /// relative to the login directory.
         /// </summary>
-        private static string GetRemoteFilename(FtpConfig t, string p)
+        private static string GetRemoteFilename(FtpConfig config, string localFile)
         {
             string result;
-            string filename = Path.GetFileName(p);
-            if (string.IsNullOrWhiteSpace(t.Folder))
+            string filename = Path.GetFileName(localFile);
+            if (string.IsNullOrWhiteSpace(config.Folder))
             {
                 result = filename;
             }
             else
             {
-                result = t.Folder + "/" + filename;
+                result = config.Folder + "/" + filename;
             }
 
             return result;
