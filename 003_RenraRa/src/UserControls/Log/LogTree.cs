@@ -180,11 +180,11 @@ namespace RenraRa.UserControls.Log {
                     node.EnsureVisible();
                 } catch { }
                 // A missing icon falls back to index 0 (Default).
-                int i = e.Icon.GetValueOrDefault(0);
+                int imageIndex = e.Icon.GetValueOrDefault(0);
                 // Out-of-range indexes are skipped, and the node keeps the tree's default image.
-                if (this.imageList1.Images.Count > i) {
-                    node.ImageIndex = (int)i;
-                    node.SelectedImageIndex = (int)i;
+                if (this.imageList1.Images.Count > imageIndex) {
+                    node.ImageIndex = imageIndex;
+                    node.SelectedImageIndex = imageIndex;
                 }
                 this.lastnode = node;
             }
