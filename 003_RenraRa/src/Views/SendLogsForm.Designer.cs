@@ -7,7 +7,7 @@ partial class SendLogsForm
 {
     private Button button1;
     private TextBox TBLogFiles;
-    private Label CommonFilesLabel;
+    private Label LogFilesLabel;
     private FolderBrowserDialog folderBrowserDialog1;
     private TextBox TBReceiverEmail;
     private Label label1;
@@ -32,7 +32,7 @@ partial class SendLogsForm
     {
         this.button1 = new Button();
         this.TBLogFiles = new TextBox();
-        this.CommonFilesLabel = new Label();
+        this.LogFilesLabel = new Label();
         this.folderBrowserDialog1 = new FolderBrowserDialog();
         this.TBReceiverEmail = new TextBox();
         this.label1 = new Label();
@@ -63,14 +63,14 @@ partial class SendLogsForm
         this.TBLogFiles.Size = new Size(373, 20);
         this.TBLogFiles.TabIndex = 16;
         //
-        // CommonFilesLabel
+        // LogFilesLabel
         //
-        this.CommonFilesLabel.AutoSize = true;
-        this.CommonFilesLabel.Location = new Point(12, 9);
-        this.CommonFilesLabel.Name = "CommonFilesLabel";
-        this.CommonFilesLabel.Size = new Size(83, 13);
-        this.CommonFilesLabel.TabIndex = 18;
-        this.CommonFilesLabel.Text = "Sökväg loggfiler";
+        this.LogFilesLabel.AutoSize = true;
+        this.LogFilesLabel.Location = new Point(12, 9);
+        this.LogFilesLabel.Name = "LogFilesLabel";
+        this.LogFilesLabel.Size = new Size(83, 13);
+        this.LogFilesLabel.TabIndex = 18;
+        this.LogFilesLabel.Text = "Sökväg loggfiler";
         //
         // TBReceiverEmail
         //
@@ -142,7 +142,7 @@ partial class SendLogsForm
         this.Controls.Add(this.TBProgramName);
         this.Controls.Add(this.label1);
         this.Controls.Add(this.TBReceiverEmail);
-        this.Controls.Add(this.CommonFilesLabel);
+        this.Controls.Add(this.LogFilesLabel);
         this.Controls.Add(this.button1);
         this.Controls.Add(this.TBLogFiles);
         this.Name = "SendLogsForm";
