@@ -18,7 +18,7 @@ namespace CalraNor.Helpers
 
         public static Dictionary<int, string> AppActionTypeCommands { get; set; } = new Dictionary<int, string>(); //wherein {0, "/standard" }  are commons. Application should be added specific actions.
         public static Dictionary<string, int> AppCommandActions { get; set; } = new Dictionary<string, int>(); //actions here are added by the application specific
-        public static Dictionary<int, string> AppAppActionTypeCommands { get; set; } = new Dictionary<int, string>(); //same as above, but for user description
+        public static Dictionary<int, string> AppActionTypeDescriptions { get; set; } = new Dictionary<int, string>(); //same as above, but for user description
 
         public class CommandEventArgs : EventArgs
         {
@@ -46,19 +46,19 @@ namespace CalraNor.Helpers
         }
 
         public CommonApplicationCommandLines() : this(null) { }
-        public CommonApplicationCommandLines(CommandLineParams bse)
+        public CommonApplicationCommandLines(CommandLineParams baseParams)
         {
             // -1 is ActionTypes.Unknown and remains unless Parse finds a known action switch.
-            this.Action = -1;
-            if (bse != null)
+            this.Action = ActionTypes.Unknown;
+            if (baseParams != null)
             {
-                this.DocumentNumber = bse.DocumentNumber;
-                this.Register = bse.Register;
-                this.DisableGui = bse.DisableGui;
-                this.Shutdown = bse.Shutdown;
-                this.VismaPath = bse.VismaPath;
-                this.Install = bse.Install;
-                this.ParamPairs = bse.ParamPairs;
+                this.DocumentNumber = baseParams.DocumentNumber;
+                this.Register = baseParams.Register;
+                this.DisableGui = baseParams.DisableGui;
+                this.Shutdown = baseParams.Shutdown;
+                this.VismaPath = baseParams.VismaPath;
+                this.Install = baseParams.Install;
+                this.ParamPairs = baseParams.ParamPairs;
             }
         }
 
@@ -116,7 +116,7 @@ namespace CalraNor.Helpers
             {
                 Dictionary<int, string> res = new Dictionary<int, string>();
                 res.Add(ActionTypes.Standard, "Utför någon slags standardåtgärd.");
-                foreach (var kvp in AppAppActionTypeCommands)
+                foreach (var kvp in AppActionTypeDescriptions)
                 {
                     res.Add(kvp.Key, kvp.Value);
                 }
@@ -174,9 +174,9 @@ namespace CalraNor.Helpers
         /// <summary>
         /// Pads to 50 columns so the descriptions after "|" line up.
         /// </summary>
-        private static string GetPaddedString(string tmp)
+        private static string GetPaddedString(string text)
         {
-            return tmp.PadRight(50);
+            return text.PadRight(50);
         }
     }
 }
