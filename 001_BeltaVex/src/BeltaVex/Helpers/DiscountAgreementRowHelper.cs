@@ -10,7 +10,7 @@ namespace BeltaVex.Helpers
     /// <summary>
     /// Reads discount agreement rows; T must implement IDiscountAgreementModelRow.
     /// </summary>
-    public class DiscountAgreemenRowHelper<T>
+    public class DiscountAgreementRowHelper<T>
     {
         /// <summary>
         /// Each code is looked up by key field; a code with no match is skipped silently, and a
