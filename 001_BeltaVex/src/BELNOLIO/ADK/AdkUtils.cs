@@ -529,71 +529,71 @@ namespace BELNOLIO.Adk
             // file is only saved.
             if (menuitem != null)
             {
-                var x2 = (XmlAttribute)menuitem.SelectSingleNode("@Path");
-                if (x2 == null)
+                var attribute = (XmlAttribute)menuitem.SelectSingleNode("@Path");
+                if (attribute == null)
                 {
-                    x2 = doc.CreateAttribute("Path");
-                    menuitem.Attributes.Append(x2);
+                    attribute = doc.CreateAttribute("Path");
+                    menuitem.Attributes.Append(attribute);
                 }
 
-                x2.Value = path;
+                attribute.Value = path;
 
-                x2 = (XmlAttribute)menuitem.SelectSingleNode("@Parameters");
-                if (x2 == null)
+                attribute = (XmlAttribute)menuitem.SelectSingleNode("@Parameters");
+                if (attribute == null)
                 {
-                    x2 = doc.CreateAttribute("Parameters");
-                    menuitem.Attributes.Append(x2);
+                    attribute = doc.CreateAttribute("Parameters");
+                    menuitem.Attributes.Append(attribute);
                 }
 
-                x2.Value = parameters;
+                attribute.Value = parameters;
 
                 // ModuleId is written only when it is given, and removed when it is blank.
-                x2 = (XmlAttribute)menuitem.SelectSingleNode("@ModuleId");
-                if (x2 == null)
+                attribute = (XmlAttribute)menuitem.SelectSingleNode("@ModuleId");
+                if (attribute == null)
                 {
                     if (!string.IsNullOrWhiteSpace(moduleid))
                     {
-                        x2 = doc.CreateAttribute("ModuleId");
-                        menuitem.Attributes.Append(x2);
-                        x2.Value = moduleid;
+                        attribute = doc.CreateAttribute("ModuleId");
+                        menuitem.Attributes.Append(attribute);
+                        attribute.Value = moduleid;
                     }
                 }
                 else
                 {
                     if (!string.IsNullOrWhiteSpace(moduleid))
                     {
-                        x2.Value = moduleid;
+                        attribute.Value = moduleid;
                     }
                     else
                     {
                         try
                         {
-                            menuitem.Attributes.Remove(x2);
+                            menuitem.Attributes.Remove(attribute);
                         }
                         catch { }
                     }
                 }
 
-                x2 = (XmlAttribute)menuitem.SelectSingleNode("@App");
+                attribute = (XmlAttribute)menuitem.SelectSingleNode("@App");
                 // App holds applinkid: written only when it is given, and removed when it is blank.
-                if (x2 == null)
+                if (attribute == null)
                 {
                     if (!string.IsNullOrWhiteSpace(applinkid))
                     {
-                        x2 = doc.CreateAttribute("App");
-                        menuitem.Attributes.Append(x2);
-                        x2.Value = applinkid;
+                        attribute = doc.CreateAttribute("App");
+                        menuitem.Attributes.Append(attribute);
+                        attribute.Value = applinkid;
                     }
                 }
                 else
                 {
                     if (!string.IsNullOrWhiteSpace(applinkid))
                     {
-                        x2.Value = applinkid;
+                        attribute.Value = applinkid;
                     }
                     else
                     {
-                        menuitem.Attributes.Remove(x2);
+                        menuitem.Attributes.Remove(attribute);
                     }
                 }
             }
