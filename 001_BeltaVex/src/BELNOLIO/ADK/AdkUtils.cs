@@ -521,7 +521,7 @@ namespace BELNOLIO.Adk
                 {
                     menuitem = doc.CreateNode(XmlNodeType.Element, "MenuItem", string.Empty);
                     parentnode.AppendChild(menuitem);
-                    (menuitem as XmlElement).InnerText = title;
+                    menuitem.InnerText = title;
                 }
             }
 
