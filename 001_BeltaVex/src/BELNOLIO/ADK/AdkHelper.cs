@@ -98,7 +98,7 @@ namespace BELNOLIO.Adk
             Stopwatch sw = new Stopwatch(); sw.Start();
             adkstruct = pntr;
             sw.Stop();
-            var timeaLLocate = sw.ElapsedMilliseconds;
+            var timeAllocate = sw.ElapsedMilliseconds;
             sw.Restart();
             adktable = (AdkTables)Enum.Parse(typeof(AdkTables), table.ToString()); sw.Stop();
             var timeEnumConvert = sw.ElapsedMilliseconds;
@@ -632,8 +632,8 @@ namespace BELNOLIO.Adk
 
                         err = Api.AdkGetLength(adkstruct, fieldno, ref flen);
                         HandleError(err);
-                        var init = new string(' ', flen);
-                        err = Api.AdkGetStr(adkstruct, fieldno, out init);
+                        var strVal = new string(' ', flen);
+                        err = Api.AdkGetStr(adkstruct, fieldno, out strVal);
                         Api.AdkGetType(adkstruct, fieldno, ref fieldType);
 
                         if (CheckForInactiveFields(err))
@@ -650,7 +650,7 @@ namespace BELNOLIO.Adk
                         }
                         HandleError(err);
 
-                        retStr = init.ToString();
+                        retStr = strVal.ToString();
 
                         break;
                     case ADK_FIELD_TYPE.ADK_FIELD_DOUBLE:
@@ -987,10 +987,10 @@ namespace BELNOLIO.Adk
                 for (int l = 0; l < rowc; l++)
                 {
                     AdkHelper rows = new AdkHelper(GetChildTableFor(this.adktable), 0);
-                    int check = 0;
-                    HandleError(AdkNet4Wrapper.Api.AdkGetRowData(this.adkstruct, l, out check));
-                    DataRow rng = rows.LoadRowToTable(dt, check);
-                    rng["ChildKey"] = parentDoc;
+                    int rowPointer = 0;
+                    HandleError(AdkNet4Wrapper.Api.AdkGetRowData(this.adkstruct, l, out rowPointer));
+                    DataRow dataRow = rows.LoadRowToTable(dt, rowPointer);
+                    dataRow["ChildKey"] = parentDoc;
 
                 }
             }
@@ -1304,10 +1304,10 @@ namespace BELNOLIO.Adk
                     date = new DateTime(indate.Year, indate.Month, indate.Day, 0, 0, 0);
                 }
                 ADKERROR err = Api.AdkSetSortOrder(adkstruct, ADK_SORT_ORDER.ADK_CSINDEX_DATE);
-                int total = 0;
-                Api.AdkGetTimestampFieldId(this.AdkStruct, out total);
+                int timestampField = 0;
+                Api.AdkGetTimestampFieldId(this.AdkStruct, out timestampField);
 
-                Api.AdkSetDate(adkstruct, total, date);
+                Api.AdkSetDate(adkstruct, timestampField, date);
                 bool exact = false;
 
                 if (this.GetType() == typeof(Models.PurchasePrice))
@@ -1665,9 +1665,9 @@ namespace BELNOLIO.Adk
         [HandleProcessCorruptedStateExceptions]
         public void InitRowPointer(AdkHelper helper)
         {
-            int chidNrowsField, childRowDataField;
+            int childNrowsField, childRowDataField;
 
-            GetNrowsFieldFor(helper.adktable, out chidNrowsField, out childRowDataField);
+            GetNrowsFieldFor(helper.adktable, out childNrowsField, out childRowDataField);
             AdkGetRowData(helper.adkstruct, 0, out rowpointer);
         }
 
