@@ -574,7 +574,7 @@ namespace BELNOLIO.Adk
                             return false;
                         }
                         HandleError(err);
-                        returnValue = Convert.ToBoolean(result);
+                        returnValue = result;
                         break;
 
                     case ADK_FIELD_TYPE.ADK_FIELD_TIME:
@@ -1169,15 +1169,14 @@ namespace BELNOLIO.Adk
                 {
                     case ADK_FIELD_TYPE.ADK_FIELD_CHAR:
                         HandleError(Api.AdkGetLength(this.AdkStruct, fieldno, ref fieldLength));
-                        string valm = value;
-                        if (valm.Length > fieldLength)
+                        if (value.Length > fieldLength)
                         {
                             throw new Exception(string.Format("String length is greater than fieldlength. Table:{0:s},Field:{1:d},Maxlen:{2:d},Value:{3:s}"
                                                              , this.adktable.ToString(), fieldno, fieldLength, value));
                         }
 
                         HandleError(
-                            Api.AdkSetStr(this.adkstruct, fieldno, valm)
+                            Api.AdkSetStr(this.adkstruct, fieldno, value)
                         );
                         break;
 
