@@ -1319,7 +1319,7 @@ namespace BELNOLIO.Adk
 
                     case 0:
                         return true;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return true;
                     default:
                         HandleError(err);
@@ -1491,7 +1491,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return false;
                     default:
                         HandleError(retval);
@@ -1541,7 +1541,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return false;
                     case 78:
                         return false;
@@ -1574,7 +1574,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return false;
                     case 78:
                         return false;
