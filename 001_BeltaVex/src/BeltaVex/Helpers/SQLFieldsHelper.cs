@@ -245,10 +245,10 @@ namespace BeltaVex.Helpers {
                     data.Add(childT, infc);
                     // The class-level table name is the default. A property-level table name
                     // replaces it for that property only.
-                    string tabbleNameDefault = string.Empty;
+                    string tableNameDefault = string.Empty;
                     object[] attributes2 = childT.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
                     if (attributes2 != null && attributes2.Length > 0) {
-                        tabbleNameDefault = ((AdminDBTableNameAttribute)attributes2[0]).TableName;
+                        tableNameDefault = ((AdminDBTableNameAttribute)attributes2[0]).TableName;
                     }
 
                     PropertyInfo[] properties2 = childT.GetProperties();
@@ -268,7 +268,7 @@ namespace BeltaVex.Helpers {
                             }
                         }
 
-                        string tableName = tabbleNameDefault;
+                        string tableName = tableNameDefault;
                         object[] attributes5 = property2.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
                         if (attributes5 != null && attributes5.Length != 0) {
                             AdminDBTableNameAttribute adbtAttrib = (AdminDBTableNameAttribute)attributes5[0];
