@@ -16,7 +16,7 @@ namespace BeltaVex.Adk
         public const string DS_DISPLAY_VERSION = "DisplayVersion";
         public const string DS_DISPLAY_VARIANT = "DisplayVariant";
 
-        public const string FT_INI_COMPANY_EXCLUSIVE = "Exclusive";
+        public const string FTG_INI_COMPANY_EXCLUSIVE = "Exclusive";
 
         /// <summary>
         /// Section name; the Active key below is read within it.
