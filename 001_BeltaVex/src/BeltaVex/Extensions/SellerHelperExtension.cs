@@ -27,14 +27,12 @@ namespace BeltaVex.Extensions
         /// </summary>
         public static List<SellerLM> GetAllSellers(this Seller model)
         {
-            List<SellerLM> ret = GetAll(model).Where(w => w.IsSeller).ToList();
-            return ret;
+            return GetAll(model).Where(w => w.IsSeller).ToList();
         }
 
         public static List<SellerLM> GetAllRefs(this Seller model)
         {
-            List<SellerLM> ret = GetAll(model).Where(w => w.IsReference).ToList() ;
-            return ret;
+            return GetAll(model).Where(w => w.IsReference).ToList();
         }
 
         /// <summary>
