@@ -949,16 +949,14 @@ namespace BELNOLIO.Adk
                 }
                 if (asChildtable)
                 {
-                    DataColumn dcolm = new DataColumn("ChildKey", typeof(string));
-                    dataTable.Columns.Add(dcolm);
+                    dataTable.Columns.Add(new DataColumn("ChildKey", typeof(string)));
                 }
             }
             catch (Exception ex)
             {
                 throw new Exception("AsDataTable::" + ex.Message);
             }
-            DataColumn dc = new DataColumn("ModifiedFields", typeof(bool[]));
-            dataTable.Columns.Add(dc);
+            dataTable.Columns.Add(new DataColumn("ModifiedFields", typeof(bool[])));
 
             return dataTable;
         }
