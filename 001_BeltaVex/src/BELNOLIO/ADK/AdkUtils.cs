@@ -772,13 +772,13 @@ namespace BELNOLIO.Adk
         #endregion
 
         #region Private methods
-        private bool IsVersionAtLeast(int v1, int v2)
+        private bool IsVersionAtLeast(int major, int minor)
         {
             int iVer1, iVer2;
             ADK.AdkGetProgramVersion(out iVer1, out iVer2);
-            if (iVer1 > v1) return true;
-            if (iVer1 < v1) return false;
-            if (iVer2 >= v2) return true;
+            if (iVer1 > major) return true;
+            if (iVer1 < major) return false;
+            if (iVer2 >= minor) return true;
             return false;
         }
         #endregion
