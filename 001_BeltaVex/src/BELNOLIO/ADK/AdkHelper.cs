@@ -98,7 +98,7 @@ namespace BELNOLIO.Adk
             Stopwatch sw = new Stopwatch(); sw.Start();
             adkstruct = pntr;
             sw.Stop();
-            var timeaLLocate = sw.ElapsedMilliseconds;
+            var timeAllocate = sw.ElapsedMilliseconds;
             sw.Restart();
             adktable = (AdkTables)Enum.Parse(typeof(AdkTables), table.ToString()); sw.Stop();
             var timeEnumConvert = sw.ElapsedMilliseconds;
@@ -574,7 +574,7 @@ namespace BELNOLIO.Adk
                             return false;
                         }
                         HandleError(err);
-                        returnValue = Convert.ToBoolean(result);
+                        returnValue = result;
                         break;
 
                     case ADK_FIELD_TYPE.ADK_FIELD_TIME:
@@ -632,8 +632,8 @@ namespace BELNOLIO.Adk
 
                         err = Api.AdkGetLength(adkstruct, fieldno, ref flen);
                         HandleError(err);
-                        var init = new string(' ', flen);
-                        err = Api.AdkGetStr(adkstruct, fieldno, out init);
+                        var strVal = new string(' ', flen);
+                        err = Api.AdkGetStr(adkstruct, fieldno, out strVal);
                         Api.AdkGetType(adkstruct, fieldno, ref fieldType);
 
                         if (CheckForInactiveFields(err))
@@ -650,7 +650,7 @@ namespace BELNOLIO.Adk
                         }
                         HandleError(err);
 
-                        retStr = init.ToString();
+                        retStr = strVal.ToString();
 
                         break;
                     case ADK_FIELD_TYPE.ADK_FIELD_DOUBLE:
@@ -949,16 +949,14 @@ namespace BELNOLIO.Adk
                 }
                 if (asChildtable)
                 {
-                    DataColumn dcolm = new DataColumn("ChildKey", typeof(string));
-                    dataTable.Columns.Add(dcolm);
+                    dataTable.Columns.Add(new DataColumn("ChildKey", typeof(string)));
                 }
             }
             catch (Exception ex)
             {
                 throw new Exception("AsDataTable::" + ex.Message);
             }
-            DataColumn dc = new DataColumn("ModifiedFields", typeof(bool[]));
-            dataTable.Columns.Add(dc);
+            dataTable.Columns.Add(new DataColumn("ModifiedFields", typeof(bool[])));
 
             return dataTable;
         }
@@ -987,10 +985,10 @@ namespace BELNOLIO.Adk
                 for (int l = 0; l < rowc; l++)
                 {
                     AdkHelper rows = new AdkHelper(GetChildTableFor(this.adktable), 0);
-                    int check = 0;
-                    HandleError(AdkNet4Wrapper.Api.AdkGetRowData(this.adkstruct, l, out check));
-                    DataRow rng = rows.LoadRowToTable(dt, check);
-                    rng["ChildKey"] = parentDoc;
+                    int rowPointer = 0;
+                    HandleError(AdkNet4Wrapper.Api.AdkGetRowData(this.adkstruct, l, out rowPointer));
+                    DataRow dataRow = rows.LoadRowToTable(dt, rowPointer);
+                    dataRow["ChildKey"] = parentDoc;
 
                 }
             }
@@ -1169,15 +1167,14 @@ namespace BELNOLIO.Adk
                 {
                     case ADK_FIELD_TYPE.ADK_FIELD_CHAR:
                         HandleError(Api.AdkGetLength(this.AdkStruct, fieldno, ref fieldLength));
-                        string valm = value;
-                        if (valm.Length > fieldLength)
+                        if (value.Length > fieldLength)
                         {
                             throw new Exception(string.Format("String length is greater than fieldlength. Table:{0:s},Field:{1:d},Maxlen:{2:d},Value:{3:s}"
                                                              , this.adktable.ToString(), fieldno, fieldLength, value));
                         }
 
                         HandleError(
-                            Api.AdkSetStr(this.adkstruct, fieldno, valm)
+                            Api.AdkSetStr(this.adkstruct, fieldno, value)
                         );
                         break;
 
@@ -1304,10 +1301,10 @@ namespace BELNOLIO.Adk
                     date = new DateTime(indate.Year, indate.Month, indate.Day, 0, 0, 0);
                 }
                 ADKERROR err = Api.AdkSetSortOrder(adkstruct, ADK_SORT_ORDER.ADK_CSINDEX_DATE);
-                int total = 0;
-                Api.AdkGetTimestampFieldId(this.AdkStruct, out total);
+                int timestampField = 0;
+                Api.AdkGetTimestampFieldId(this.AdkStruct, out timestampField);
 
-                Api.AdkSetDate(adkstruct, total, date);
+                Api.AdkSetDate(adkstruct, timestampField, date);
                 bool exact = false;
 
                 if (this.GetType() == typeof(Models.PurchasePrice))
@@ -1320,7 +1317,7 @@ namespace BELNOLIO.Adk
 
                     case 0:
                         return true;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return true;
                     default:
                         HandleError(err);
@@ -1492,7 +1489,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return false;
                     default:
                         HandleError(retval);
@@ -1542,7 +1539,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return false;
                     case 78:
                         return false;
@@ -1575,7 +1572,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case 115:
+                    case (int)ADK_CONST.ADK_FIND_FAILURE:
                         return false;
                     case 78:
                         return false;
@@ -1665,9 +1662,9 @@ namespace BELNOLIO.Adk
         [HandleProcessCorruptedStateExceptions]
         public void InitRowPointer(AdkHelper helper)
         {
-            int chidNrowsField, childRowDataField;
+            int childNrowsField, childRowDataField;
 
-            GetNrowsFieldFor(helper.adktable, out chidNrowsField, out childRowDataField);
+            GetNrowsFieldFor(helper.adktable, out childNrowsField, out childRowDataField);
             AdkGetRowData(helper.adkstruct, 0, out rowpointer);
         }
 
