@@ -1317,7 +1317,7 @@ namespace BELNOLIO.Adk
 
                     case 0:
                         return true;
-                    case (int)ADK_CONST.ADK_FIND_FAILURE:
+                    case 115:
                         return true;
                     default:
                         HandleError(err);
@@ -1489,7 +1489,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case (int)ADK_CONST.ADK_FIND_FAILURE:
+                    case 115:
                         return false;
                     default:
                         HandleError(retval);
@@ -1539,7 +1539,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case (int)ADK_CONST.ADK_FIND_FAILURE:
+                    case 115:
                         return false;
                     case 78:
                         return false;
@@ -1572,7 +1572,7 @@ namespace BELNOLIO.Adk
                 {
                     case 0:
                         break;
-                    case (int)ADK_CONST.ADK_FIND_FAILURE:
+                    case 115:
                         return false;
                     case 78:
                         return false;
