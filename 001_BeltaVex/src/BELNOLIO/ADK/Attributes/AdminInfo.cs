@@ -47,7 +47,7 @@ namespace BELNOLIO.Adk.Attributes
     }
 
     /// <summary>
-    /// Holds a major and a minor version pair; the shown code does not read it.
+    /// Holds a major and a minor version pair.
     /// </summary>
     public class AdminSinceAttribute : Attribute
     {
