@@ -5,7 +5,7 @@ using BELNOLIO.Logging;
 using System.Xml.Serialization;
 using System.Diagnostics;
 
-using BELNOLIO.WebUpdating.Modelsw;
+using BELNOLIO.WebUpdating.Models;
 
 namespace BELNOLIO.WebUpdating
 {

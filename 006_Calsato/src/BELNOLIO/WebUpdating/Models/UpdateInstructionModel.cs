@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace BELNOLIO.WebUpdating.Modelsw
+namespace BELNOLIO.WebUpdating.Models
 {
     public class UpdateInstructionModel
     {
