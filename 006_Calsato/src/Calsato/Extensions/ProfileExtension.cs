@@ -7,7 +7,7 @@ namespace Calsato.Extensions
     /// Extension helpers that resolve paths under a profile's own folder, keyed by the profile
     /// name.
     /// </summary>
-    public static class ProfileExtension1
+    public static class ProfileExtension
     {
         public static string GetFolder(this Profile prof, string sub="")
         {
