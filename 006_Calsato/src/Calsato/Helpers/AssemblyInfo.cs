@@ -18,8 +18,7 @@ namespace Calsato.Helpers
 				if (customAttributes.Length!=0)
 				{
 					AssemblyTitleAttribute assemblyTitleAttribute = (AssemblyTitleAttribute)customAttributes[0];
-					bool flag = assemblyTitleAttribute.Title != string.Empty;
-					if (flag)
+					if (assemblyTitleAttribute.Title != string.Empty)
 					{
 						return assemblyTitleAttribute.Title;
 					}
@@ -58,9 +57,8 @@ namespace Calsato.Helpers
 			get
 			{
 				object[] customAttributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false);
-				bool flag = customAttributes.Length == 0;
 				string result;
-				if (flag)
+				if (customAttributes.Length == 0)
 				{
 					result = string.Empty;
 				}
@@ -77,9 +75,8 @@ namespace Calsato.Helpers
 			get
 			{
 				object[] customAttributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
-				bool flag = customAttributes.Length == 0;
 				string result;
-				if (flag)
+				if (customAttributes.Length == 0)
 				{
 					result = string.Empty;
 				}
