@@ -151,9 +151,9 @@ namespace BELNOLIO.Helpers.FTP
                                     try
                                     {
                                         byte[] buffer = new byte[8096];
-                                        int num;
-                                        while ((num = binaryReader.Read(buffer, 0, buffer.Length)) > 0)
-                                            bw.Write(buffer, 0, num);
+                                        int read;
+                                        while ((read = binaryReader.Read(buffer, 0, buffer.Length)) > 0)
+                                            bw.Write(buffer, 0, read);
                                     }
                                     finally
                                     {
@@ -229,7 +229,7 @@ namespace BELNOLIO.Helpers.FTP
             return uri.ToString();
         }
 
-        private string Createfileuri2(string filename)
+        private string CreateRemotePath(string filename)
         {
             return this.Settings.Path + "/" + filename;
         }
@@ -241,16 +241,14 @@ namespace BELNOLIO.Helpers.FTP
             if (string.IsNullOrEmpty(this.Settings.Hostname))
                 throw new Exception("Inga inställningar har gjorts för FTP");
             if (!this.Settings.Hostname.StartsWith("ftp:"))
-                fileuri = string.Format("ftp://{0:s}", (object) this.Settings.Hostname);
+                fileuri = string.Format("ftp://{0:s}", this.Settings.Hostname);
             else
                 fileuri = this.Settings.Hostname;
             // The port is always added, even when it is the default 21.
             fileuri = fileuri + ":" + this.Settings.Port.ToString();
             if (!fileuri.EndsWith("/"))
                 fileuri += "/";
-            string hostPart = fileuri;
-            string path = this.Settings.Path;
-            return hostPart + path;
+            return fileuri + this.Settings.Path;
         }
     }
 }
