@@ -47,7 +47,7 @@ namespace BELNOLIO.Logging
             // exactly at the limit; setting the limit below the current count disables trimming.
             if (treeView1.Nodes.Count == MaxNumberOfItems)
             {
-                treeView1.Nodes.Remove((TreeNode)treeView1.Nodes[0]);
+                treeView1.Nodes.Remove(treeView1.Nodes[0]);
             }
         }
         #region Event handling
