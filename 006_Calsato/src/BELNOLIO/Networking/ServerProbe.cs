@@ -39,7 +39,7 @@ namespace BELNOLIO.Networking
                 // Broadcast
                 IPEndPoint endPoint = new IPEndPoint(IPAddress.Broadcast, Port);
                 // Send a udp packet on the network to all possible clients
-                string sendString = string.Format("{0} {1}", AppId, "Looking for servers");
+                string sendString = string.Format("{0} {1}", AppId, NetDefs.ServerProbingMessage);
                 byte[] sendBytes = Encoding.UTF8.GetBytes(sendString);
                 udp.Send(sendBytes, sendBytes.Length, endPoint);
                 // Close the socket
