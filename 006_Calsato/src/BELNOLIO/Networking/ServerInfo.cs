@@ -64,10 +64,10 @@ namespace BELNOLIO.Networking
                 {
                     if (parts[1].Contains(":"))
                     {
-                        string[] parts2 = parts[1].Split(new char[] { ':' });
-                        IP = IPAddress.Parse(parts2[0]);
-                        if (parts2.Length >= 2)
-                            Port = Convert.ToInt32(parts2[1]);
+                        string[] addressAndPort = parts[1].Split(new char[] { ':' });
+                        IP = IPAddress.Parse(addressAndPort[0]);
+                        if (addressAndPort.Length >= 2)
+                            Port = Convert.ToInt32(addressAndPort[1]);
                     }
                     else    // i.e. no connector port specified
                         IP = IPAddress.Parse(parts[1]);
