@@ -114,7 +114,6 @@ namespace Calsato.UserControls
                 // re-enables it even on failure.
                 if (sender is Control) (sender as Control).Enabled = false;
 
-                var appFullPath = Assembly.GetExecutingAssembly().CodeBase;
                 SetupController.InstallAdkMenu(ApplicationController.AdkMenuItems.ToArray(), false);
 
             }
@@ -133,7 +132,7 @@ namespace Calsato.UserControls
             // The designer sets only the type; the bindings edit the program's settings. The list
             // must be filled before SelectedValue is bound below.
             bindingsource.DataSource = Globals.Instance.Settings;
-            CBSQLAuthMode.DataSource = EnumHelper.ToList(((object)(bindingsource.DataSource as StdAppSettings).CompanySQLAuthMode).GetType());
+            CBSQLAuthMode.DataSource = EnumHelper.ToList((bindingsource.DataSource as StdAppSettings).CompanySQLAuthMode.GetType());
             CBSQLAuthMode.DisplayMember = "Value";
             CBSQLAuthMode.ValueMember = "Key";
 
