@@ -254,7 +254,7 @@ namespace Calsato.UserControls
             this.SelectCommonFolderBtn.TabIndex = 10;
             this.SelectCommonFolderBtn.Text = "Bl&äddra";
             this.SelectCommonFolderBtn.UseVisualStyleBackColor = false;
-            this.SelectCommonFolderBtn.Click += new System.EventHandler(this.Button1_Click);
+            this.SelectCommonFolderBtn.Click += new System.EventHandler(this.SelectCommonFolderBtn_Click);
             // 
             // CommonFilesLabel
             // 

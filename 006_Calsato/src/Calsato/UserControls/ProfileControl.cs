@@ -134,7 +134,7 @@ namespace Calsato.UserControls
 
         }
 
-        private void Button1_Click(object sender, EventArgs e)
+        private void SelectCommonFolderBtn_Click(object sender, EventArgs e)
         {
             folderBrowserDialog1.Description = "Sökväg till gemensamma filer";
             // Unlike the company-path button, this seeds the dialog from the model rather than the
