@@ -8,7 +8,7 @@ namespace BELNOLIO.Admin
         #region Icke-publika fält
 
         const string VFP = @"Provider=VFPOLEDB.1;Data Source=""{0}"";Extended Properties=""SourceType=DBF""";
-		const string MSSQL_CRIDENTIALS = "Provider=SQLOLEDB.1;Password={3};Persist Security Info=False;User ID={2};Initial Catalog={1};Data Source={0};";
+		const string MSSQL_CREDENTIALS = "Provider=SQLOLEDB.1;Password={3};Persist Security Info=False;User ID={2};Initial Catalog={1};Data Source={0};";
 		const string MSSQL_WIN_AUTH = "Provider=SQLOLEDB.1;Integrated Security=SSPI;Persist Security Info=False;Initial Catalog={1};Data Source={0};";
 
         // I FTG.INI finns headings och settingsnycklar
@@ -65,7 +65,7 @@ namespace BELNOLIO.Admin
 			if (string.IsNullOrEmpty(user))
 				conn = string.Format(MSSQL_WIN_AUTH, server, database);
 			else
-				conn = string.Format(MSSQL_CRIDENTIALS, server, database, user, password);
+				conn = string.Format(MSSQL_CREDENTIALS, server, database, user, password);
 			return conn;
 		}
 
