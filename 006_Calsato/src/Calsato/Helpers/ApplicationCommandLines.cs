@@ -56,16 +56,16 @@ namespace Calsato.Helpers
 		/// Copies the parsed base switches; a null base leaves every field at its default and
 		/// Action at Unknown.
 		/// </summary>
-		public ApplicationCommandLines(CommandLineParams bse ) {
-			if (bse != null) {
-				this.DocumentNumber = bse.DocumentNumber;
-				this.Register = bse.Register;
-				this.DisableGui = bse.DisableGui;
-				this.Shutdown = bse.Shutdown;
-				this.VismaPath = bse.VismaPath;
-				this.Install = bse.Install;
+		public ApplicationCommandLines(CommandLineParams parsed ) {
+			if (parsed != null) {
+				this.DocumentNumber = parsed.DocumentNumber;
+				this.Register = parsed.Register;
+				this.DisableGui = parsed.DisableGui;
+				this.Shutdown = parsed.Shutdown;
+				this.VismaPath = parsed.VismaPath;
+				this.Install = parsed.Install;
 				this.Action = ActionType.Unknown;
-				this.ParamPairs = bse.ParamPairs;
+				this.ParamPairs = parsed.ParamPairs;
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace Calsato.Helpers
 		public static string GetHelpText() {
 			var sb = new StringBuilder();
 			sb.AppendLine(string.Format("Usage: {0} [/param [<value>]]", AssemblyInfo.ExeName));
-			sb.AppendLine("Params:"); ;
+			sb.AppendLine("Params:");
 			sb.Append(GetPaddedString("/nogui")); sb.AppendLine("| Starts application invisible.");
 			sb.Append(GetPaddedString("/shutdown")); sb.AppendLine("| Shuts down application when the command queue is empty.");
 			var commands = ApplicationCommandLines.ActionTypeCommands;
@@ -164,16 +164,16 @@ namespace Calsato.Helpers
 				if (!string.IsNullOrEmpty(command))
 				{
 					sb.AppendLine(command);
-					sb.AppendLine(descriptions[key]);
+					sb.AppendLine(description);
 				}
 			}
 			return sb.ToString();
 		}
 
-		private static string GetPaddedString(string tmp)
+		private static string GetPaddedString(string text)
 		{
 			// Pads to 50 characters so the "|" descriptions line up in the help output.
-			return tmp.PadRight(50);
+			return text.PadRight(50);
 		}
 
 	}
