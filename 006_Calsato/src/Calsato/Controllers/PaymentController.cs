@@ -185,8 +185,8 @@ namespace Calsato.Controllers
             {
                 // Error numbers all come from the file, so this lookup finds a group. Every
                 // payment row of a rejected invoice is reported with its original string.
-                var db = potential_invoices[item.InvoiceNo];
-                PaymentErrors.AddRange(db.Select(q => new PaymentErrors
+                var payments = potential_invoices[item.InvoiceNo];
+                PaymentErrors.AddRange(payments.Select(q => new PaymentErrors
                 {
                     InvoiceNo = q.InvoiceString,
                     Amount = q.Amount,
@@ -205,9 +205,9 @@ namespace Calsato.Controllers
             {
                 Settings = Globals.Instance.CurrentProfile.SFTPPayments
             };
-            var filesName = FilesystemHelper.GetImportFolder(FilesystemHelper.ImportWorkFolders.Obehandlade);
-            st.LocalStorageFolder = filesName;
-            st.Settings.LocalDestFolder = filesName;
+            var unprocessedFolder = FilesystemHelper.GetImportFolder(FilesystemHelper.ImportWorkFolders.Obehandlade);
+            st.LocalStorageFolder = unprocessedFolder;
+            st.Settings.LocalDestFolder = unprocessedFolder;
             st.GetFiles();
         }
 
@@ -225,10 +225,10 @@ namespace Calsato.Controllers
             {
                 // This is the 1-based row position, used only to identify rows that have no usable
                 // invoice number.
-                var itemYPosition = 0;
+                var rowPosition = 0;
                 foreach (var item in customerPaymentResult.Customerpayments.AtKundInbetalningar)
                 {
-                    itemYPosition++;
+                    rowPosition++;
                     long? invoiceNumber = null;
 
                     // Key takes precedence. When both Key and CUSTOMERPAYMENT_INVOICE_NUMBER are
@@ -288,7 +288,7 @@ namespace Calsato.Controllers
                         // invoice number.
                         continue;
                     }
-                    LogController.Instance.ItemError($"Ingen valid fakturanr för betalning {itemYPosition} i filen");
+                    LogController.Instance.ItemError($"Ingen valid fakturanr för betalning {rowPosition} i filen");
                 }
             }
             foreach (var record in customerPaymentItems)
@@ -402,10 +402,10 @@ namespace Calsato.Controllers
             {
                 Settings = Globals.Instance.CurrentProfile.SFTPCustomerPayments
             };
-            var filesName = FilesystemHelper.GetImportFolder(FilesystemHelper.ImportWorkFolders.Obehandlade);
+            var unprocessedFolder = FilesystemHelper.GetImportFolder(FilesystemHelper.ImportWorkFolders.Obehandlade);
 
-            sftp.Settings.LocalDestFolder = filesName;
-            sftp.LocalStorageFolder = filesName;
+            sftp.Settings.LocalDestFolder = unprocessedFolder;
+            sftp.LocalStorageFolder = unprocessedFolder;
             sftp.GetFiles();
         }
 
