@@ -195,7 +195,7 @@ namespace Calsato.Models
 		/// </summary>
 		internal static InvoiceModel CreateFrom(OpenInvoice invoice)
 		{
-			InvoiceModel returnValue = new InvoiceModel()
+			return new InvoiceModel()
 			{
 				DueDate = invoice.DueDate,
 				InvoiceDate = invoice.InvoiceDate,
@@ -225,7 +225,6 @@ namespace Calsato.Models
 				CreditInvoiceNr = invoice.CreditInvoiceNbr,
 				OrgInvoiceNr = invoice.OriginalInvoice
 			};
-			return returnValue;
 		}
 
 		public virtual void Add(InvoiceModel inv)
