@@ -9,15 +9,15 @@ namespace BELNOLIO.Helpers
 		/// <summary>
 		/// Executes a shell command synchronously.
 		/// </summary>
-		/// <param name="str">string command</param>	
-		public static void ShellExec(string str)
+		/// <param name="command">string command</param>	
+		public static void ShellExec(string command)
 		{
-			if (str == null)
+			if (command == null)
 				throw new ArgumentNullException("String must not be null");
 
 			using (Process proc = new Process())
 			{
-				proc.StartInfo.FileName = str;
+				proc.StartInfo.FileName = command;
 				proc.StartInfo.UseShellExecute = true;
 				proc.Start();
 			}
