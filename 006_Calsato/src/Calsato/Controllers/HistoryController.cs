@@ -128,9 +128,9 @@ namespace Calsato.Controllers
          Dictionary<long, RemindersHistoryItem> history = SQLiteController.Instance.Db.Table<RemindersHistoryItem>().Select(q => q).ToDictionary(q => q.InvoiceNo);
          List<RemindersHistoryItem> items = new List<RemindersHistoryItem>();
 
-         foreach (long l in docs) {
-            if (history.TryGetValue(l, out RemindersHistoryItem m)) {
-               items.Add(m);
+         foreach (long invoiceNo in docs) {
+            if (history.TryGetValue(invoiceNo, out RemindersHistoryItem reminder)) {
+               items.Add(reminder);
             }
          }
 
@@ -150,9 +150,9 @@ namespace Calsato.Controllers
          Dictionary<long, RemindersHistoryItem> history = SQLiteController.Instance.Db.Table<RemindersHistoryItem>().Select(q => q).ToDictionary(q => q.InvoiceNo);
          List<RemindersHistoryItem> items = new List<RemindersHistoryItem>();
 
-         foreach (long l in docs) {
-            if (history.TryGetValue(l, out RemindersHistoryItem m)) {
-               items.Add(m);
+         foreach (long invoiceNo in docs) {
+            if (history.TryGetValue(invoiceNo, out RemindersHistoryItem reminder)) {
+               items.Add(reminder);
             }
          }
 
