@@ -246,44 +246,44 @@ namespace BeltaVex.Helpers {
                     // The class-level table name is the default. A property-level table name
                     // replaces it for that property only.
                     string tableNameDefault = string.Empty;
-                    object[] attributes2 = childT.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
-                    if (attributes2 != null && attributes2.Length > 0) {
-                        tableNameDefault = ((AdminDBTableNameAttribute)attributes2[0]).TableName;
+                    object[] childTableAttributes = childT.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
+                    if (childTableAttributes != null && childTableAttributes.Length > 0) {
+                        tableNameDefault = ((AdminDBTableNameAttribute)childTableAttributes[0]).TableName;
                     }
 
-                    PropertyInfo[] properties2 = childT.GetProperties();
+                    PropertyInfo[] childProperties = childT.GetProperties();
 
-                    foreach (PropertyInfo property2 in properties2) {
-                        object[] attributes3 = property2.GetCustomAttributes(typeof(AdminDBNameAttribute), true);
-                        if (attributes3 == null || attributes3.Length < 1) {
+                    foreach (PropertyInfo childProperty in childProperties) {
+                        object[] dbNameAttributes = childProperty.GetCustomAttributes(typeof(AdminDBNameAttribute), true);
+                        if (dbNameAttributes == null || dbNameAttributes.Length < 1) {
                             continue;
                         }
 
-                        object[] V1Attribs = property2.GetCustomAttributes(typeof(AdminSinceAttribute), true);
+                        object[] sinceAttributes = childProperty.GetCustomAttributes(typeof(AdminSinceAttribute), true);
                         // On the non-SQL version, fields marked as available since 2018 or later
                         // are left out of the mapping.
-                        if (V1Attribs != null && V1Attribs.Length > 0 && !AdkUtils.IsSqlVersion) {
-                            if (((AdminSinceAttribute)V1Attribs[0]).V1 >= 2018) {
+                        if (sinceAttributes != null && sinceAttributes.Length > 0 && !AdkUtils.IsSqlVersion) {
+                            if (((AdminSinceAttribute)sinceAttributes[0]).V1 >= 2018) {
                                 continue;
                             }
                         }
 
                         string tableName = tableNameDefault;
-                        object[] attributes5 = property2.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
-                        if (attributes5 != null && attributes5.Length != 0) {
-                            AdminDBTableNameAttribute adbtAttrib = (AdminDBTableNameAttribute)attributes5[0];
+                        object[] tableNameAttributes = childProperty.GetCustomAttributes(typeof(AdminDBTableNameAttribute), true);
+                        if (tableNameAttributes != null && tableNameAttributes.Length != 0) {
+                            AdminDBTableNameAttribute adbtAttrib = (AdminDBTableNameAttribute)tableNameAttributes[0];
                             if (!string.IsNullOrWhiteSpace(adbtAttrib.TableName)) {
                                 tableName = adbtAttrib.TableName;
                             }
                         }
 
-                        AdminDBNameAttribute adbnAttrib = (AdminDBNameAttribute)attributes3[0];
+                        AdminDBNameAttribute adbnAttrib = (AdminDBNameAttribute)dbNameAttributes[0];
                         // A property without a column name or a resolved table name is not mapped.
                         if (string.IsNullOrWhiteSpace(adbnAttrib.DbName) || string.IsNullOrWhiteSpace(tableName)) {
                             continue;
                         }
 
-                        infc.Add(new InfoSubContainer() { Table = tableName, FieldName = adbnAttrib.DbName, PropertyName = property2.Name });
+                        infc.Add(new InfoSubContainer() { Table = tableName, FieldName = adbnAttrib.DbName, PropertyName = childProperty.Name });
 
                     }
 
